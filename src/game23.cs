@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Position relay for level 23, updated each frame from controlador23 and enemy23.
+/// </summary>
+public class game23 : MonoBehaviour {
+
+    public static float xw ;
+    public static float xe;
+    public static float vidaw1;
+    public static float vidaw2;
+    public static float vidaw3;
+    public static float vidae1;
+    public static float vidae2;
+    public static float vidae3;
+    public static float poder;
+    // Use this for initialization
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        xw = controlador23.x;
+        xe = enemy23.x;
+		
+	}
+}

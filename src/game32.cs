@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Position relay for level 32, updated every frame from controlador32 and enemy32.
+/// </summary>
+public class game32 : MonoBehaviour
+{
+
+    public static float xw = 0;
+    public static float xe;
+    public static float vidaw1;
+    public static float vidaw2;
+    public static float vidaw3;
+    public static float vidae1;
+    public static float vidae2;
+    public static float vidae3;
+    public static float poder;
+    public static int nivel;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        xw = controlador32.x;
+        xe = enemy32.x;
+
+    }
+}

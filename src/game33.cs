@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Position relay for level 33, updated every frame from controlador33 and enemy33.
+/// </summary>
+public class game33 : MonoBehaviour
+{
+
+    public static float xw = 0;
+    public static float xe;
+    public static float vidaw1;
+    public static float vidaw2;
+    public static float vidaw3;
+    public static float vidae1;
+    public static float vidae2;
+    public static float vidae3;
+    public static float poder;
+    public static int nivel;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        xw = controlador33.x;
+        xe = enemy33.x;
+
+    }
+}
