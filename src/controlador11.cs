@@ -310,7 +310,7 @@ public class controlador11 : MonoBehaviour {
         } else {
 			// Defeat timing: the advert flag is raised after 1.8 seconds, and scene index 2 loads
 			// after 2 seconds.
-			animacion.SetBool ("death", false);
+			animacion.SetBool ("death", true);
 			perdio = true;
 			tiempoperder = tiempoperder + 1*Time.deltaTime;
 

@@ -184,6 +184,7 @@ public class controlador3 : MonoBehaviour
                 tiempocaido = tiempocaido + 1 * Time.deltaTime;
                 if (tiempocaido > 1)
                 {
+                    Destroy(pcaido);
                     caido = false;
                     golpeado = false;
 
@@ -195,9 +196,6 @@ public class controlador3 : MonoBehaviour
                 tiempogolpeado = tiempogolpeado + 1 * Time.deltaTime;
                 if (tiempogolpeado > 1)
                 {
-                    // pcaido is created only by the beam hit, but it is destroyed here at the end
-                    // of the golpeado timer. Destroy(null) does nothing in Unity.
-                    Destroy(pcaido);
                     golpeado = false;
                     tiempogolpeado = 0f;
                 }
@@ -411,7 +409,7 @@ public class controlador3 : MonoBehaviour
 
 
         // A beam hit knocks the fighter down for 30 damage and spawns the scaido effect, which is
-        // destroyed later by the golpeado timer.
+        // destroyed when the knockdown ends.
         if (collision.gameObject.name == "FireBeamMobile1(Clone)" && caido == false && cubriendo == false)
         {
             pcaido = Instantiate(scaido, new Vector3(transform.position.x + 2, transform.position.y, -12.7f), sespada.transform.rotation);

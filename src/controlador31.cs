@@ -258,8 +258,7 @@ public class controlador31 : MonoBehaviour
                 if (Toque.phase == TouchPhase.Began && ataque == false)
                 {
                     PosicionInicial = Toque.position;
-                    // Two-step combo. Step 2 does not set bspuño, so the punch sound object it
-                    // spawns is never destroyed by the timer.
+                    // Two-step combo.
                     if (golpe == 1 && ataque == false && caido == false && golpeado == false && slah == false)
                     {
 
@@ -278,6 +277,7 @@ public class controlador31 : MonoBehaviour
                         ataque = true;
                         golpe = 1;
                         pspuño = Instantiate(spuño, new Vector3(transform.position.x + 2, transform.position.y, -12.7f), sespada.transform.rotation);
+                        bspuño = true;
                     }
                 }
 

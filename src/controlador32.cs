@@ -395,14 +395,13 @@ public class controlador32 : MonoBehaviour
             barravida.vida -= 5;
 
         }
-        // This hit ignores blocking. It takes 20 health but raises barravida.vida2 instead of
-        // lowering barravida.vida.
+        // This hit ignores blocking. It takes 20 health.
         if (collision.gameObject.name == "LightningCloudMobile(Clone)" && !caido)
         {
             anim.CrossFade("Recover");
             caido = true;
             vida = vida - 20;
-            barravida.vida2 +=20;
+            barravida.vida -=20;
         }
     }
 

@@ -106,7 +106,7 @@ public class enemy : MonoBehaviour
         // change nothing visible.
         if (vida > 0)
         {
-            if (controlador21.perdio == true)
+            if (controlador.perdio == true)
             {
                 anim.CrossFade("Victory");
             }

@@ -282,7 +282,7 @@ void Start () {
 		{
 			
 		// Death runs every frame after vida reaches 0; after 2 seconds scene 3 is loaded and
-		// game33.nivel is set to 3.
+		// game.nivel is set to 3.
 		anim.CrossFade("Death1");
 		perdio=true;
 		tiempoperder=tiempoperder+1*Time.deltaTime;
@@ -290,7 +290,7 @@ void Start () {
 		{
 			SceneManager.LoadScene(3);
 			tiempoperder=0;
-			game33.nivel=3;
+			game.nivel=3;
 		}
 	}
 	}

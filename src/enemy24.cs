@@ -240,7 +240,7 @@ void Start () {
 		tiempoperder=tiempoperder+1*Time.deltaTime;
 		if(tiempoperder>2)
 		{
-			// Unlike enemy23, game33.nivel is not set before scene 3 loads.
+			// Unlike enemy23, game.nivel is not set before scene 3 loads.
 			SceneManager.LoadScene(3);
 			tiempoperder=0;
 		}

@@ -309,14 +309,14 @@ public class enemy33 : MonoBehaviour
         }
         else{
             // Death path. perdio tells other scripts the boss lost. After 2 s scene 3 loads and
-            // game33.nivel becomes 3.
+            // game.nivel becomes 3.
             anim.CrossFade("Death1");
             perdio = true;
             tiempoperder=tiempoperder+1 * Time.deltaTime;
             if(tiempoperder>2){
                 SceneManager.LoadScene(3);
                 tiempoperder=0;
-					game33.nivel =3;
+					game.nivel =3;
             }
         }
     }

@@ -29,7 +29,7 @@ public class game : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Copies fighter x positions every frame so enemies can measure distance.
-        xw = controlador21.x;
+        xw = controlador.x;
         xe = enemy.x;
 		
 	}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Position relay for level 2; the player x comes from controlador21, not a controlador2.
+/// Position relay for level 2, updated each frame from controlador2 and enemy2.
 /// </summary>
 public class game2 : MonoBehaviour {
 
@@ -23,7 +23,7 @@ public class game2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        xw = controlador21.x;
+        xw = controlador2.x;
         xe = enemy2.x;
 		
 	}
