@@ -92,8 +92,7 @@ namespace UnityEngine
             target.SendMessage("OnCollisionEnter", new Collision(new GameObject(collider)));
 
         static IEnumerable<MonoBehaviour> Behaviours() =>
-            objects.ToArray().SelectMany(go => go.components.OfType<MonoBehaviour>())
-                .Where(b => !b.gameObject.destroyed).ToArray();
+            objects.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToArray();
 
         internal static void Call(MonoBehaviour b, string method, object value)
         {
