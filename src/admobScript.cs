@@ -4,8 +4,8 @@ using GoogleMobileAds.Api;
 using System;
 
 /// <summary>
-/// Holds one top banner and one interstitial. crear must run before Destruir, ShowBanner or
-/// HideBanner, since they use bannerView without a null check.
+/// Holds one top banner and one interstitial. crear must run before Destruir, ShowBanner,
+/// HideBanner or ShowInterstitial, since they use the ads without a null check.
 /// </summary>
 public class admobScript : MonoBehaviour
 {
@@ -17,12 +17,14 @@ public class admobScript : MonoBehaviour
 	{
 		//PARA PUBLICACION
 		RequestBanner(); 
+		RequestInterstitial();
 		
 	}
 	
 	public void Destruir()
 	{
 		bannerView.Destroy();
+		interstitial.Destroy();
 	}
 	// Use this for initialization
 	void Start() {}

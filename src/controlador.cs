@@ -193,7 +193,8 @@ public class controlador : MonoBehaviour {
 				}
 			}
 				// The fighter stands only when it is between 1 and 2 units short of the enemy's x.
-				// Anywhere else, including past the enemy, it runs forward 0.1 units per frame.
+				// Closer than that, or past the enemy, it steps back 0.1 units per frame; farther
+				// away it runs forward 0.1 units per frame.
 				if (!ataque && !golpeado && !caido) {
 
 
@@ -201,6 +202,8 @@ public class controlador : MonoBehaviour {
 					if (x > game.xe - 2f && x < game.xe - 1f) {
 						anim.CrossFade ("Standby");
 						corriendo = false;
+					} else if (x > game.xe - 2f && x > game.xe - 1f) {
+						transform.position = new Vector3 (transform.position.x - .1f, transform.position.y, transform.position.z);
 					} else {
 						anim.CrossFade ("Run");
 						transform.position = new Vector3 (transform.position.x + .1f, transform.position.y, transform.position.z);
@@ -251,9 +254,11 @@ public class controlador : MonoBehaviour {
 				// Only the first touch drives attacks and swipes.
 				if (Input.touchCount > 0) {
 					Touch tochku = Input.touches [0];
+					// A swipe is measured from where its touch began, even during an attack.
+					if (tochku.phase == TouchPhase.Began)
+						PosicionInicial = tochku.position;
 					if (tochku.phase == TouchPhase.Began && ataque == false) {
 					
-						PosicionInicial = tochku.position;
 
 						// The three checks run one after another in the same frame, but each one
 						// sets ataque, so only one combo step fires per tap. golpe then names the
@@ -296,11 +301,13 @@ public class controlador : MonoBehaviour {
 							if (Signo > 0) {
 							}
 							if (Signo < 0) {
-                                // Downward-swipe special. It takes 250 from both the meter and the
-                                // bar and sets pespecial for other scripts.
-                                if (caido == false && golpeado == false && poder > 50)
+                                // Downward-swipe special. It needs 250 power, takes 250 from both
+                                // the meter and the bar, holds the attack and sets pespecial for
+                                // other scripts.
+                                if (caido == false && golpeado == false && poder >= 250)
                                 {
                                     anim.CrossFade("Attack2");
+                                    ataque = true;
                                     pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y, -12.7f), spoder.transform.rotation);
                                     poder = poder - 250;
                                     barravida.vida3 = barravida.vida3 - 250;

@@ -272,10 +272,13 @@ public class controlador11 : MonoBehaviour {
 							if (Signo > 0) {
 							}
 							if (Signo < 0) {
-								// The downward special needs more than 50 power but does not
-								// deduct any here.
-								if (caido == false && golpeado == false && poder >50) {
+								// The downward special needs 250 power, spends it and holds the
+								// attack.
+								if (caido == false && golpeado == false && poder >= 250) {
                                         animacion.SetBool("kameja", true);
+                                        ataque = true;
+                                        poder = poder - 250;
+                                        barravida.vida3 = barravida.vida3 - 250;
                                         pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y + 4, -12.7f), spoder.transform.rotation);
                                 }
 							}

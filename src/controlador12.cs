@@ -272,11 +272,13 @@ public class controlador12 : MonoBehaviour {
 						{
 							float direccionVertical = Mathf.Sign(touch.position.y - PosicionInicial.y);
 
-							// A downward swipe needs more than 50 power, but it spends none and
-							// does not set ataque.
-							if (direccionVertical < 0 && caido == false && golpeado == false && poder > 50)//abajo
+							// A downward swipe needs 250 power, spends it and sets ataque.
+							if (direccionVertical < 0 && caido == false && golpeado == false && poder >= 250)//abajo
                             {
 								animacion.SetBool("kameja2",true);
+								ataque = true;
+								poder = poder - 250;
+								barravida.vida3 = barravida.vida3 - 250;
 								pspoder2 = (GameObject)Instantiate (spoder2, new Vector3(transform.position.x+1.5f,transform.position.y+4f ,-12.7f), spoder.transform.rotation);
 
 							}

@@ -179,13 +179,15 @@ public class controlador2 : MonoBehaviour {
 						tiempogolpeado =0;
 					}
 				}
-				// This fighter never steps back. Outside the stop band xe - 2 < x < xe - 1 it
-				// always runs forward at 0.1 per frame.
+				// Outside the stop band xe - 2 < x < xe - 1 this fighter steps back 0.1 per frame
+				// when too close and runs forward at 0.1 per frame when too far.
 				if (ataque == false && golpeado == false && caido == false) {
 					if (x > game2.xe - 2 && x < game2.xe - 1) {
 						anim.CrossFade("Standby");
 						corriendo = false;
 
+					} else if (x > game2.xe - 2 && x > game2.xe - 1) {
+						transform.position = new Vector3 (transform.position.x - 0.1f, transform.position.y, transform.position.z);
 					} else {
 						anim.CrossFade("Run");
 						transform.position = new Vector3 (transform.position.x + 0.1f, transform.position.y, transform.position.z);
@@ -226,12 +228,12 @@ public class controlador2 : MonoBehaviour {
 				if (Input.touchCount > 0)
 				{
 					Touch touch = Input.touches[0];
-					// Taps are ignored entirely while an attack runs, so PosicionInicial is not
-					// updated then. A swipe ending in that window is measured from the older start
-					// point.
+					// Taps are ignored while an attack runs, but a swipe is still measured from
+					// where its touch began.
+					if (touch.phase == TouchPhase.Began)
+						PosicionInicial = touch.position;
 					if (touch.phase == TouchPhase.Began && ataque == false)
 					{
-						PosicionInicial = touch.position;
 						// This is a three-step combo, golpe 1 -> 2 -> 3 -> 1. Each branch sets
 						// ataque, so only one step fires per tap.
 						if (golpe == 1  && ataque == false && caido == false && golpeado == false) {
@@ -267,11 +269,11 @@ public class controlador2 : MonoBehaviour {
 						{
 							float direccionVertical = Mathf.Sign(touch.position.y - PosicionInicial.y);
 
-							// This needs more than 50 power but spends 250. From 256 it leaves 6.
-							// From 100 the meter goes to -150, and refills add 50 every 5 s until
-							// it is above 50 again.
-							if (direccionVertical < 0 && caido == false && golpeado == false && poder > 50){//abajo
+							// This needs 250 power and spends it: from 256 it leaves 6, and
+							// refills add 50 every 5 s until it is 250 again.
+							if (direccionVertical < 0 && caido == false && golpeado == false && poder >= 250){//abajo
 								anim.CrossFade("Attack2");
+								ataque = true;
 								pspoder2 = (GameObject)Instantiate (spoder2, new Vector3(transform.position.x+1.5f,transform.position.y ,-12.7f), spoder.transform.rotation);
 								poder = poder - 250;
 								barravida.vida3 = barravida.vida3 - 250;

@@ -202,14 +202,17 @@ public class controlador21 : MonoBehaviour
                 if(ataque == false && golpeado ==false && caido == false)
                 {
                    // Stops in a 1-unit window between 2 and 1 units left of the enemy; with xe =
-                   // 10 it idles for x in (8, 9). The step is 0.1 per frame, so a window narrower
-                   // than that could be skipped and the fighter would run past.
+                   // 10 it idles for x in (8, 9). Closer it steps back, farther it runs forward,
+                   // 0.1 per frame.
                    if (x > game21.xe - 2f && x < game21.xe - 1f)
                     {
                         anim.CrossFade("Idle");
                         corriendo = false;
                     }
-
+                   else if (x > game21.xe - 2f && x > game21.xe - 1f)
+                   {
+                        transform.position = new Vector3(transform.position.x - .1f, transform.position.y, transform.position.z);
+                   }
                    else
                    {
                         anim.CrossFade("Run");
@@ -252,9 +255,11 @@ public class controlador21 : MonoBehaviour
                     {
                         // Only the first touch is read for attacks.
                         Touch touch = Input.touches[0];
+                        // A swipe is measured from where its touch began, even during an attack.
+                        if (touch.phase == TouchPhase.Began)
+                            PosicionInicial = touch.position;
                         if (touch.phase == TouchPhase.Began && ataque == false)
                         {
-                            PosicionInicial = touch.position;
 
                             // The three ifs run in order in one frame, but each sets ataque, so
                             // only one combo step fires per tap; golpe cycles 1, 2, 3, 1.
@@ -272,7 +277,7 @@ public class controlador21 : MonoBehaviour
                                 anim.CrossFade("Attack4");
                                 ataque = true;
                                 golpe = 3;
-                                bpspatada = true;
+                                bsespada = true;
                                 psespada = Instantiate(sespada, new Vector3(transform.position.x + 2f, transform.position.y, -12.7f), sla.transform.rotation);
                                 slah = true;
                             }
@@ -287,7 +292,8 @@ public class controlador21 : MonoBehaviour
                             }
 
                         }
-                        else if (touch.phase == TouchPhase.Moved)
+                        // A swipe fires once, when the finger is lifted.
+                        else if (touch.phase == TouchPhase.Ended)
                         {
 
                             // Vertical swipe length in pixels from where the touch began.
@@ -298,11 +304,11 @@ public class controlador21 : MonoBehaviour
 
                                 float direccion_mov = Mathf.Sign(touch.position.y - PosicionInicial.y);
 
-                                // A downward swipe needs only more than 50 power yet costs 250, so
-                                // power and the bar can go negative.
-                                if (direccion_mov < 0 && caido == false && golpeado == false && poder > 50f)
+                                // A downward swipe needs 250 power and costs 250.
+                                if (direccion_mov < 0 && caido == false && golpeado == false && poder >= 250f)
                                 {
                                     anim.CrossFade("Attack3");
+                                    ataque = true;
                                     pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x + 1.5f, transform.position.y, -12.7f), spoder.transform.rotation);
 
                                     // pespecial is read elsewhere as the special attack flag; it

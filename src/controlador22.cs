@@ -204,14 +204,17 @@ public class controlador22 : MonoBehaviour
 
                 if(ataque == false && golpeado ==false && caido == false)
                 {
-                   // The fighter idles only while 1 to 2 units left of the enemy and otherwise
-                   // runs 0.1 per frame to the right.
+                   // The fighter idles only while 1 to 2 units left of the enemy; closer it steps
+                   // back and farther it runs forward, 0.1 per frame.
                    if (x > game22.xe - 2f && x < game22.xe - 1f)
                     {
                         anim.CrossFade("Idle");
                         corriendo = false;
                     }
-
+                   else if (x > game22.xe - 2f && x > game22.xe - 1f)
+                   {
+                        transform.position = new Vector3(transform.position.x - .1f, transform.position.y, transform.position.z);
+                   }
                    else
                    {
                         anim.CrossFade("Run");
@@ -250,9 +253,11 @@ public class controlador22 : MonoBehaviour
                     if (Input.touchCount > 0)
                     {
                         Touch touch = Input.touches[0];
+                        // A swipe is measured from where its touch began, even during an attack.
+                        if (touch.phase == TouchPhase.Began)
+                            PosicionInicial = touch.position;
                         if (touch.phase == TouchPhase.Began && ataque == false)
                         {
-                            PosicionInicial = touch.position;
 
                             // Only one of these fires per tap because each sets ataque; golpe
                             // advances 1 to 2 to 3 to 1.
@@ -286,7 +291,8 @@ public class controlador22 : MonoBehaviour
                             }
 
                         }
-                        else if (touch.phase == TouchPhase.Moved)
+                        // A swipe fires once, when the finger is lifted.
+                        else if (touch.phase == TouchPhase.Ended)
                         {
 
                             float intensidad_mRowY = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
@@ -296,11 +302,11 @@ public class controlador22 : MonoBehaviour
 
                                 float direccion_mov = Mathf.Sign(touch.position.y - PosicionInicial.y);
 
-                                // A downward swipe costs 250 power but only checks for more than
-                                // 50, so the value can go negative.
-                                if (direccion_mov < 0 && caido == false && golpeado == false && poder > 50f)
+                                // A downward swipe needs 250 power and costs 250.
+                                if (direccion_mov < 0 && caido == false && golpeado == false && poder >= 250f)
                                 {
                                     anim.CrossFade("Attack3");
+                                    ataque = true;
                                     pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x + 1.5f, transform.position.y, -12.7f), spoder.transform.rotation);
 
                                     poder = poder - 250f;

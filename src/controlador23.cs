@@ -226,12 +226,16 @@ public class controlador23 : MonoBehaviour
                 }
                 if (!ataque && !golpeado && !caido)
                 {
-                    // Stops in a band one to two units left of the opponent's x; anywhere else,
-                    // including past the opponent, it keeps stepping right.
+                    // Stops in a band one to two units left of the opponent's x; closer, or past
+                    // the opponent, it steps back left, and farther away it keeps stepping right.
                     if (x > game23.xe - 2 && x < game23.xe - 1)
                     {
                         anim.CrossFade("Idle");
                         corriendo = false;
+                    }
+                    else if (x > game23.xe - 2 && x > game23.xe - 1)
+                    {
+                        gameObject.transform.position = new Vector3(gameObject.transform.position.x - .1f, gameObject.transform.position.y, gameObject.transform.position.z);
                     }
                     else
                     {
@@ -295,11 +299,12 @@ public class controlador23 : MonoBehaviour
                 if (Input.touchCount > 0)
                 {
                     Touch Papu = Input.touches[0];
-                    // Touch start is recorded only when no attack is running, so a swipe begun
-                    // mid-attack is measured from the previous start point.
+                    // Touch start is recorded even while an attack is running, so a swipe begun
+                    // mid-attack is measured from where it began.
+                    if (Papu.phase == TouchPhase.Began)
+                        PosicionInicial = Papu.position;
                     if (Papu.phase == TouchPhase.Began && !ataque)
                     {
-                        PosicionInicial = Papu.position;
                         // The three golpe checks are separate ifs, but each sets ataque, so the
                         // later checks fail and one tap advances the combo only one step.
                         if (golpe == 1 && !ataque && !caido && !golpeado)
@@ -351,11 +356,12 @@ public class controlador23 : MonoBehaviour
 
 
                             }
-                            // Downward swipe special: it needs more than 50 power but costs 250,
-                            // so power and the bar can go negative, e.g. 60 -> -190.
-                            if (Yrt < 0 && !caido && !golpeado && poder > 50)
+                            // Downward swipe special: it needs 250 power, costs 250 and holds
+                            // the attack.
+                            if (Yrt < 0 && !caido && !golpeado && poder >= 250)
                             {
                                 anim.CrossFade("Attack3");
+                                ataque = true;
 
                                 pspoder2 = Instantiate(spoder2, new Vector3(gameObject.transform.position.x + 1.5f, gameObject.transform.position.y, -12.7f), spoder.transform.rotation);
                                 poder -= 250;

@@ -180,6 +180,10 @@ public class controlador24 : MonoBehaviour {
 						anim.CrossFade ("idle");
 						corriendo = false;
 					}
+					else if (x > game24.xe - 2 && x > game24.xe - 1)
+					{
+						gameObject.transform.position = new Vector3 (gameObject.transform.position.x - .1f, gameObject.transform.position.y, gameObject.transform.position.z);
+					}
 					else
 					{
 						anim.CrossFade ("run");
@@ -278,11 +282,13 @@ public class controlador24 : MonoBehaviour {
 
 
 							}
-							// The down swipe here checks power but spends none, and does not set
-							// ataque.
-							if (Yrt < 0 && !caido && !golpeado && poder > 50)
+							// The down swipe here needs 250 power, spends it and sets ataque.
+							if (Yrt < 0 && !caido && !golpeado && poder >= 250)
 							{
                                 anim.CrossFade("attack04");
+                                ataque = true;
+                                poder -= 250;
+                                barravida.vida3 -= 250;
 
                                 pspoder2 =Instantiate(spoder2,new Vector3(gameObject.transform.position.x + 1.5f, gameObject.transform.position.y, -12.7f),spoder.transform.rotation);
 							}

@@ -282,11 +282,12 @@ public class controlador3 : MonoBehaviour
             if (Input.touchCount > 0)
             {
                 Touch Toque = Input.touches[0];
-                // PosicionInicial is only set on Began when not attacking. A swipe that starts
-                // during an attack is measured from an older start point.
+                // PosicionInicial is set on every Began, so a swipe that starts during an attack
+                // is measured from where it began.
+                if (Toque.phase == TouchPhase.Began)
+                    PosicionInicial = Toque.position;
                 if (Toque.phase == TouchPhase.Began && ataque == false)
                 {
-                    PosicionInicial = Toque.position;
                     // The steps run in order 1, 2, 3 in the same frame. Each step sets ataque =
                     // true, so only one step can fire per tap and the next step waits for the next
                     // tap.
@@ -336,9 +337,10 @@ public class controlador3 : MonoBehaviour
 
                         // bajar
 
-                        if (signoV < 0 && caido == false && golpeado == false && poder > 50)
+                        if (signoV < 0 && caido == false && golpeado == false && poder >= 250)
                         {
                             anim.CrossFade("Attack2");
+                            ataque = true;
                             pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x + 1.5f, transform.position.y, -12.7f), spoder.transform.rotation);
                             poder = poder - 250;
                                 barravida.vida3 = barravida.vida3 - 250;

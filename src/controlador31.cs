@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 /// <summary>
 /// Variant of controlador3 with a two-step combo, a delayed power shot and more named hit sources.
-/// It also has no step back when the fighter is past the opponent.
 /// </summary>
 public class controlador31 : MonoBehaviour
 {
@@ -187,8 +186,7 @@ public class controlador31 : MonoBehaviour
                 }
             }
 
-            // There is no branch for x at or beyond xe-1. Outside the band the fighter always
-            // walks forward.
+            // At or beyond xe-1 the fighter steps back; below the band it walks forward.
             if (ataque == false && golpeado == false && caido == false)
             {
                 if (x > game31.xe - 2 && x < game31.xe - 1)
@@ -196,6 +194,10 @@ public class controlador31 : MonoBehaviour
                     anim.CrossFade("idle");
                     corriendo = false;
 
+                }
+                else if (x > game31.xe - 2 && x > game31.xe - 1)
+                {
+                    transform.position = new Vector3(transform.position.x - 0.1f, transform.position.y, transform.position.z);
                 }
 
                 else
@@ -255,9 +257,11 @@ public class controlador31 : MonoBehaviour
             if (Input.touchCount > 0)
             {
                 Touch Toque = Input.touches[0];
+                // A swipe is measured from where its touch began, even during an attack.
+                if (Toque.phase == TouchPhase.Began)
+                    PosicionInicial = Toque.position;
                 if (Toque.phase == TouchPhase.Began && ataque == false)
                 {
-                    PosicionInicial = Toque.position;
                     // Two-step combo.
                     if (golpe == 1 && ataque == false && caido == false && golpeado == false && slah == false)
                     {
@@ -293,9 +297,10 @@ public class controlador31 : MonoBehaviour
 
                         // bajar
 
-                        if (signoV < 0 && caido == false && golpeado == false && poder > 50 && slah == false)
+                        if (signoV < 0 && caido == false && golpeado == false && poder >= 250 && slah == false)
                         {
                             anim.CrossFade("jump");
+                            ataque = true;
                             pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x + 1.5f, transform.position.y + 4f, -12.7f), spoder.transform.rotation);
                             poder = poder - 250;
                             barravida.vida3 = barravida.vida3 - 250;

@@ -196,13 +196,17 @@ public class controlador32 : MonoBehaviour
                     }
                 }
                 // Walks right 0.1 units per frame until x is strictly between xe-2 and xe-1, then
-                // idles; being past that window keeps walking right.
+                // idles; being past that window steps it back left.
                 if (!ataque && !golpeado && !caido)
                 {
                     if (x > game32.xe - 2 && x < game32.xe - 1)
                     {
                         anim.CrossFade("idle");
                         corriendo = false;
+                    }
+                    else if (x > game32.xe - 2 && x > game32.xe - 1)
+                    {
+                        transform.position = new Vector3(transform.position.x - .1f, transform.position.y, transform.position.z);
                     }
                     else
                     {
@@ -266,9 +270,9 @@ public class controlador32 : MonoBehaviour
                     Touch touch = Input.touches[0];
                     if (touch.phase == TouchPhase.Began) //Cuando toman el telefono
                     {
+                        PosicionInicial = touch.position; //Toma la posicion en donde la persona da click
                         if (!ataque)
                         {
-                            PosicionInicial = touch.position; //Toma la posicion en donde la persona da click
                             // golpe alternates meleeA and meleeB. The second branch is guarded by
                             // !ataque, which the first branch just set, so one tap never plays
                             // both.
@@ -307,11 +311,11 @@ public class controlador32 : MonoBehaviour
                             float direccion = Mathf.Sign(touch.position.y - PosicionInicial.y); //Pregunta la direccion del deslizamiento 
                             if (direccion < 0) //Si es hacia abajo salta
                             {
-                                // Needs more than 50 energy yet spends 250, so energy can go
-                                // negative: 100 - 250 = -150.
-                                if (!caido && !golpeado && poder > 50 && !slah)
+                                // Needs 250 energy and spends it.
+                                if (!caido && !golpeado && poder >= 250 && !slah)
                                 {
                                     anim.CrossFade("jump");
+                                    ataque = true;
                                     pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x + 1.5f, transform.position.y + 4, -12.7f), spoder.transform.rotation);
                                     poder = poder - 250;
                                     barravida.vida3 -=250;

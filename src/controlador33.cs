@@ -189,13 +189,18 @@ public class controlador33 : MonoBehaviour
                         tiempogolpeado = 0;
                     }
                 }
-                // Advances 0.1 units per frame until x lies strictly inside (xe-2, xe-1).
+                // Advances 0.1 units per frame until x lies strictly inside (xe-2, xe-1), and
+                // steps back when past it.
                 if (!ataque && !golpeado && !caido)
                 {
                     if (x > game33.xe - 2 && x < game33.xe - 1)
                     {
                         anim.CrossFade("idle");
                         corriendo = false;
+                    }
+                    else if (x > game33.xe - 2 && x > game33.xe - 1)
+                    {
+                        transform.position = new Vector3(transform.position.x - .1f, transform.position.y, transform.position.z);
                     }
                     else
                     {
@@ -255,9 +260,9 @@ public class controlador33 : MonoBehaviour
                     Touch touch = Input.touches[0];
                     if (touch.phase == TouchPhase.Began) //Cuando toman el telefono
                     {
+                        PosicionInicial = touch.position; //Toma la posicion en donde la persona da click
                         if (!ataque)
                         {
-                            PosicionInicial = touch.position; //Toma la posicion en donde la persona da click
                             // meleeA and meleeB alternate; ataque set in the first branch stops
                             // the second branch on the same tap.
                             if (golpe == 1)
@@ -294,11 +299,11 @@ public class controlador33 : MonoBehaviour
                             float direccion = Mathf.Sign(touch.position.y - PosicionInicial.y); //Pregunta la direccion del deslizamiento 
                             if (direccion < 0) //Si es hacia abajo salta
                             {
-                                // Checks for more than 50 energy but deducts 250, so energy may go
-                                // below zero.
-                                if (!caido && !golpeado && poder > 50)
+                                // Needs 250 energy and deducts it.
+                                if (!caido && !golpeado && poder >= 250)
                                 {
                                     anim.CrossFade("jump");
+                                    ataque = true;
                                     pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x + 1.5f, transform.position.y + 4, -12.7f), spoder.transform.rotation);
                                     poder = poder - 250;
                                     barravida.vida3 -=250;

@@ -193,14 +193,18 @@ public class controlador34 : MonoBehaviour {
 					}
 				}
 				// Movement only happens when not attacking, staggered or down; the fighter stops
-				// inside the band 2 to 1 units left of the enemy and otherwise walks right 0.1 per
-				// frame, a speed tied to frame rate.
+				// inside the band 2 to 1 units left of the enemy, steps back when closer and
+				// otherwise walks right 0.1 per frame, a speed tied to frame rate.
 				if (ataque == false&&golpeado==false&&caido==false) {
 
 					if(x>(game34.xe-2) && x<(game34.xe-1))
 					{
 						anim.CrossFade ("Take 001");
 						corriendo=false;
+					}
+					else if(x>(game34.xe-2) && x>(game34.xe-1))
+					{
+						transform.position = new Vector3 (transform.position.x - 0.1f, transform.position.y, transform.position.z);
 					}
 					else
 					{	
@@ -275,11 +279,14 @@ public class controlador34 : MonoBehaviour {
 								if (Diferencia > 0) {
 									//CODIGO PARA ARRIBA
 								}
-								// A downward swipe needs more than 50 energy but does not spend
-								// any.
-								if (Diferencia < 0 && caido == false && golpeado == false && poder>50) {
+								// A downward swipe needs 250 energy, spends it and holds the
+								// attack.
+								if (Diferencia < 0 && caido == false && golpeado == false && poder>=250) {
 									//CODIGO PARA ABAJO
 									anim.CrossFade ("Take 0017");
+									ataque = true;
+									poder-=250;
+									barravida.vida3-=250;
 
 									pspoder2 = Instantiate (spoder2, new Vector3 (transform.position.x +1.5f, transform.position.y+4, -12.7f), spoder.transform.rotation);
 					

@@ -261,10 +261,13 @@ public class controlador4 : MonoBehaviour {
 									if (Diferencia > 0) {
 										//CODIGO PARA ARRIBA
 									}
-									if (Diferencia < 0 && caido == false && golpeado == false && poder>50) {
+									if (Diferencia < 0 && caido == false && golpeado == false && poder>=250) {
 									//CODIGO PARA ABAJO
 								
 										anim.CrossFade ("standing");
+										ataque = true;
+										poder-=250;
+										barravida.vida3-=250;
 
 										pspoder2 = Instantiate (spoder2, new Vector3 (transform.position.x +1.5f, transform.position.y+4, -12.7f), spoder.transform.rotation);
 							

@@ -190,14 +190,19 @@ public class enemy : MonoBehaviour
                 if (ataque == false && golpeado == false && caido == false) // Enemigo se ecuentra parado
                 {
                     // Stops only inside the band 1 to 2 units right of the player position;
-                    // anywhere else it runs left 0.1 units per frame, so the speed depends on
-                    // frame rate.
+                    // closer it steps back right, farther it runs left, 0.1 units per frame, so
+                    // the speed depends on frame rate.
                     if (x < (game.xw + 2) && x > (game.xw + 1))
                     {
                         anim.CrossFade("Standby");
                         corriendo = false;
                         slah = false;
                         
+                    }
+                    else if (x < (game.xw + 2) && x < (game.xw + 1))
+                    {
+                        this.transform.position = new Vector3(this.transform.position.x + 0.1f, this.transform.position.y, this.transform.position.z);
+                        corriendo = true;
                     }
                     else
                     {

@@ -128,8 +128,8 @@ public class enemy11 : MonoBehaviour
                 if (ataque == false && golpeado == false && caido == false) // Enemigo se ecuentra parado
                 {
                     // Holds within 1 to 2 units right of the player position. Closer than 1 it
-                    // steps right 0.1 per frame without changing animation or corriendo; farther
-                    // than 2 it runs left.
+                    // steps right 0.1 per frame without changing animation, as a moving enemy;
+                    // farther than 2 it runs left.
                     if (x < (game11.xw + 2) && x > (game11.xw + 1))
                     {
                         anim.CrossFade("Standby");
@@ -140,6 +140,7 @@ public class enemy11 : MonoBehaviour
                     if (x < (game11.xw + 2) && x < (game11.xw + 1))
                     {
                         this.transform.position = new Vector3(this.transform.position.x +0.1f, this.transform.position.y, this.transform.position.z);
+                        corriendo = true;
 
                     }
                     else

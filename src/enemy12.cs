@@ -137,6 +137,7 @@ public class enemy12 : MonoBehaviour {
 					else if (x<game12.xw+2 && x<game12.xw+1)
 					{
 						transform.position = new Vector3 (transform.position.x+0.1f, transform.position.y, transform.position.z);
+						corriendo = true;
 					}
 					else
 					{

@@ -155,12 +155,17 @@ public class enemy2 : MonoBehaviour {
 				//Correr
 				if (ataque==false&&golpeado==false&&caido==false)
 				{
-					// Unlike the first enemy, there is no step back: anywhere outside the 1 to 2
-					// unit band, including too close, it runs left.
+					// Outside the 1 to 2 unit band it steps back right when too close and runs
+					// left when too far.
 					if (x<game2.xw+2 && x>game2.xw+1)
 					{
 						anim.CrossFade("Idle");
 						corriendo = false;
+					}
+					else if (x<game2.xw+2 && x<game2.xw+1)
+					{
+						transform.position = new Vector3 (transform.position.x+0.1f, transform.position.y, transform.position.z);
+						corriendo = true;
 					}
 					else
 					{

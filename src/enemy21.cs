@@ -168,13 +168,18 @@ public class enemy21 : MonoBehaviour
                     if (ataque == false&&golpeado==false&&caido==false)
                     {
                         // Stops in a window between 1 and 2 units to the right of the player's x
-                        // (game21.xw); anywhere else it keeps walking left by 0.1 per frame, so
-                        // the speed depends on frame rate.
+                        // (game21.xw); closer it steps back right, farther it walks left, by 0.1
+                        // per frame, so the speed depends on frame rate.
                         if (x<game21.xw+2 && x>game21.xw+1)
                         {
                             anim.CrossFade("Standby");
                             corriendo = false;
                             slah = false;
+                        }
+                        else if (x<game21.xw+2 && x<game21.xw+1)
+                        {
+                            this.transform.position = new Vector3(this.transform.position.x + 0.1f, this.transform.position.y, this.transform.position.z);
+                            corriendo = true;
                         }
                         else
                         {

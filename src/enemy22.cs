@@ -182,6 +182,11 @@ public class enemy22 : MonoBehaviour
                         corriendo = false;
                         slah = false;
                     }
+                    else if (x < game22.xw + 2 && x < game22.xw + 1)
+                    {
+                        this.transform.position = new Vector3(this.transform.position.x + 0.1f, this.transform.position.y, this.transform.position.z);
+                        corriendo = true;
+                    }
                     else
                     {
                         anim.CrossFade("walkforward");

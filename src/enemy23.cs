@@ -163,13 +163,19 @@ void Start () {
 			}
 			if(!ataque && !golpeado && !caido)
 			{
-				// The opponent stops only inside the band from xw+1 to xw+2; anywhere else,
-				// including to the left of the player, it keeps moving left by 0.1 per frame.
+				// The opponent stops only inside the band from xw+1 to xw+2; closer, or to the
+				// left of the player, it steps back right, and farther it moves left, by 0.1 per
+				// frame.
 				if( x<game23.xw+2 && x>game23.xw+1)
 				{
 					anim.CrossFade("Standby");
 					corriendo=false;
 					slah=false;
+				}
+				else if( x<game23.xw+2 && x<game23.xw+1)
+				{
+					transform.position= new Vector3(transform.position.x+0.1f,transform.position.y, transform.position.z);
+					corriendo=true;
 				}
 				else{
 					{

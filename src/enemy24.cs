@@ -138,6 +138,7 @@ void Start () {
 				{
 					// Like the leftward step, this is 0.1 per frame with no deltaTime.
 					transform.position= new Vector3(transform.position.x+0.1f,transform.position.y, transform.position.z);
+					corriendo=true;
 
 				}
 				else{

@@ -151,13 +151,18 @@ public class enemy3 : MonoBehaviour
 
                 if (!ataque && !golpeado && !caido)
                 {
-                    // Stops in a window 1 to 2 units right of the player; outside it, including
-                    // when already left of the player, it keeps stepping left 0.1 units per frame,
-                    // so speed depends on frame rate.
+                    // Stops in a window 1 to 2 units right of the player; closer, or left of the
+                    // player, it steps back right, and farther it steps left, 0.1 units per
+                    // frame, so speed depends on frame rate.
                     if (x < game3.xw + 2 && x > game3.xw + 1)
                     {
                         anim.CrossFade("idle");
                         corriendo = false;
+                    }
+                    else if (x < game3.xw + 2 && x < game3.xw + 1)
+                    {
+                        transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
+                        corriendo = true;
                     }
                     else
                     {

@@ -183,6 +183,11 @@ public class enemy31 : MonoBehaviour
                         corriendo = false;
                         slah = false;
                     }
+                    else if (x < game31.xw + 2 && x < game31.xw + 1)
+                    {
+                        transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
+                        corriendo = true;
+                    }
                     else
                     {
                         anim.CrossFade("run");

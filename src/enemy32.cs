@@ -184,6 +184,11 @@ public class enemy32 : MonoBehaviour
                         corriendo = false;
                         slah = false;
                     }
+                    else if (x < game32.xw + 2 && x < game32.xw + 1)
+                    {
+                        transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
+                        corriendo = true;
+                    }
                     else
                     {
                         anim.CrossFade("run");

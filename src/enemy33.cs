@@ -169,8 +169,8 @@ public class enemy33 : MonoBehaviour
                 }
 
                 // This only runs while free to move. If x is within the band (xw+1, xw+2) the boss
-                // stands still; otherwise it steps 0.1 units left per frame. The step is per
-                // frame, not per second, so walking speed depends on frame rate.
+                // stands still; closer it steps 0.1 units right per frame, farther 0.1 units left.
+                // The step is per frame, not per second, so walking speed depends on frame rate.
                 if (ataque == false && golpeado == false && caido == false)
                 {
                     if (x < game33.xw + 2 && x> game33.xw+1 )
@@ -181,6 +181,11 @@ public class enemy33 : MonoBehaviour
                         slah = false;
                     }
                     
+                    else if (x < game33.xw + 2 && x< game33.xw+1 )
+                    {
+                        this.transform.position = new Vector3(this.transform.position.x + 0.1f, this.transform.position.y, this.transform.position.z);
+                        corriendo = true;
+                    }
                     else
                     {
                         anim.CrossFade("Run");

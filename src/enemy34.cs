@@ -152,6 +152,7 @@ public class enemy34 : MonoBehaviour
                     else if (x < game34.xw + 2 && x < game34.xw+1)
                     {
                         this.transform.position = new Vector3 (this.transform.position.x + 0.1f, this.transform.position.y, this.transform.position.z);
+                        corriendo = true;
 
                     }
                     else

@@ -154,14 +154,19 @@ public class enemy4 : MonoBehaviour {
 
 
 
-                // Stops about 0.5 to 2 units to the right of the player, otherwise steps 0.1 left
-                // per frame, a per-frame rather than per-second speed.
+                // Stops about 0.5 to 2 units to the right of the player; closer it steps 0.1 right
+                // and farther 0.1 left per frame, a per-frame rather than per-second speed.
                 if (ataque == false && golpeado == false && caido == false)
                 {
                     if (x < (game4.xw + 2) && x > (game4.xw + 0.5f))
                     {
                         anim.CrossFade("idleAgressive");
                         corriendo = false;
+                    }
+                    else if (x < (game4.xw + 2) && x < (game4.xw + 0.5f))
+                    {
+                        transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
+                        corriendo = true;
                     }
                     else
                     {

@@ -110,6 +110,11 @@ public class enemyw1 : MonoBehaviour {
                 anim.CrossFade("idle");
                 corriendo = false;
             }
+            else if (x < (game.xw + 2) && x < (game.xw + 1))
+            {
+                transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
+                corriendo = true;
+            }
             else
             {
                 anim.CrossFade("run");

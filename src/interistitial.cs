@@ -26,16 +26,20 @@ public class interistitial: MonoBehaviour{
     // Update is called once per frame
     void Update()
     {
-        // Shows without checking IsLoaded, unlike ShowInterstitial; activado is set after Show so
-        // this runs only once per reset.
-        if (game.anuncio == true && game.activado == false)
+        // Waits until the ad has loaded; activado is set after Show so this runs only once per
+        // reset.
+        if (game.anuncio == true && game.activado == false && interstitial.IsLoaded())
         {
             interstitial.Show();
             game.activado = true;
         }
     }
 
-
+    // The interstitial is released with the scene that requested it.
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
 
     /// <summary>
     /// Not called in the shown code, so bannerView stays null and ShowBanner or HideBanner would

@@ -55,11 +55,18 @@ public class FightTests : SceneTest
     }
 
     [Theory]
-    [InlineData(typeof(controlador), typeof(game), typeof(enemy))]
-    [InlineData(typeof(controlador2), typeof(game2), typeof(enemy2))]
-    public void The_enemy_walks_to_the_player_and_stops_beside_it(Type player, Type relay, Type enemy)
+    [InlineData(typeof(controlador), typeof(game), typeof(enemy), 6)]
+    [InlineData(typeof(controlador2), typeof(game2), typeof(enemy2), 6)]
+    // Too close, or on the wrong side: both step back until they stand apart again.
+    [InlineData(typeof(controlador), typeof(game), typeof(enemy), 0.5f)]
+    [InlineData(typeof(controlador23), typeof(game23), typeof(enemy23), 0.5f)]
+    [InlineData(typeof(controlador3), typeof(game3), typeof(enemy3), 0.5f)]
+    [InlineData(typeof(controlador31), typeof(game31), typeof(enemy31), 0.5f)]
+    [InlineData(typeof(controlador33), typeof(game33), typeof(enemy33), -3)]
+    public void The_enemy_walks_to_the_player_and_stops_beside_it(Type player, Type relay, Type enemy, float enemyX)
     {
-        var (p, e) = Fight(player, relay, enemy);
+        var objects = Engine.Load((player, 0), (relay, 0), (enemy, enemyX));
+        var (p, e) = (objects[0], objects[2]);
         Engine.Frames(120);
         float gap = e.transform.position.x - p.transform.position.x;
         Assert.InRange(gap, 1, 2);
@@ -127,6 +134,7 @@ public class FightTests : SceneTest
         Assert.True(Plays(p, "Roar"));
         Assert.Equal(206, barravida.vida3);
         Assert.Equal(206, Engine.drawn.Single(d => d.what == "box imagenfrente3").rect.width);
+        Assert.True(Until(() => barravida.vida3 == 256, 400));
         Swipe(0, -300);
         Assert.True(Plays(p, "Attack2"));
         Assert.Equal(50, barravida.vida2);
@@ -136,6 +144,47 @@ public class FightTests : SceneTest
         Assert.Equal(specials, Count("spoder(Clone)"));
         Engine.Frames(301);
         Assert.Equal(power + 50, barravida.vida3);
+    }
+
+    [Theory]
+    [InlineData(typeof(controlador), typeof(game), typeof(enemy), "Attack2")]
+    [InlineData(typeof(controlador11), typeof(game11), typeof(enemy11), "kameja")]
+    [InlineData(typeof(controlador12), typeof(game12), typeof(enemy12), "kameja2")]
+    [InlineData(typeof(controlador2), typeof(game2), typeof(enemy2), "Attack2")]
+    [InlineData(typeof(controlador21), typeof(game21), typeof(enemy21), "Attack3")]
+    [InlineData(typeof(controlador22), typeof(game22), typeof(enemy22), "Attack3")]
+    [InlineData(typeof(controlador23), typeof(game23), typeof(enemy23), "Attack3")]
+    [InlineData(typeof(controlador24), typeof(game24), typeof(enemy24), "attack04")]
+    [InlineData(typeof(controlador3), typeof(game3), typeof(enemy3), "Attack2")]
+    [InlineData(typeof(controlador31), typeof(game31), typeof(enemy31), "jump")]
+    [InlineData(typeof(controlador32), typeof(game32), typeof(enemy32), "jump")]
+    [InlineData(typeof(controlador33), typeof(game33), typeof(enemy33), "jump")]
+    [InlineData(typeof(controlador34), typeof(game34), typeof(enemy34), "Take 0017")]
+    [InlineData(typeof(controlador4), typeof(game4), typeof(enemy4), "standing")]
+    public void A_swipe_fires_once_and_the_down_special_needs_250_power_and_holds_the_attack(Type player, Type relay, Type enemy, string special)
+    {
+        var (p, _) = Fight(player, relay, enemy);
+        int Specials() => Engine.objects.Count(o => o.name == "spoder2(Clone)" && o.transform.position.x == p.transform.position.x + 1.5f);
+        Engine.Frames(30);
+        foreach (var (phase, x) in new[] { (TouchPhase.Began, 400), (TouchPhase.Moved, 600), (TouchPhase.Moved, 800), (TouchPhase.Ended, 900) })
+        {
+            Fingers((phase, x, 500));
+            Engine.Frame();
+        }
+        Assert.Equal(206, barravida.vida3);
+        Swipe(0, -300);
+        Assert.Equal(206, barravida.vida3);
+        Assert.Equal(0, Specials());
+        Assert.True(Until(() => barravida.vida3 >= 250, 900));
+        // A tap, then a down swipe begun during its attack and held past it.
+        Tap();
+        Fingers((TouchPhase.Began, 900, 800));
+        Engine.Frames(100);
+        Fingers((TouchPhase.Ended, 900, 500));
+        Engine.Frames(2);
+        Assert.Equal(1, Specials());
+        Assert.Equal(6, barravida.vida3);
+        Assert.True(Plays(p, special));
     }
 
     [Theory]

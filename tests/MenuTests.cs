@@ -84,6 +84,12 @@ public class MenuTests : SceneTest
         var ads = new admobScript();
         ads.crear();
         Assert.Single(AdHost.onScreen);
+        ads.ShowInterstitial();
+        Assert.Contains(AdHost.onScreen, ad => ad.StartsWith("interstitial"));
+        Assert.Equal(2, AdHost.onScreen.Count);
+        ads.Destruir();
+        Assert.Empty(AdHost.onScreen);
+        ads.crear();
         ads.HideBanner();
         Assert.Empty(AdHost.onScreen);
         ads.ShowBanner();
