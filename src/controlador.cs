@@ -278,7 +278,7 @@ public class controlador : MonoBehaviour {
 							anim.CrossFade ("Attack6");
 							ataque = true;
 							golpe = 3;
-							pspuño = (GameObject)Instantiate (spuño, new Vector3 (this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+							pspuño = Instantiate (spuño, new Vector3 (this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
 							bspuño = true;
 
 						}
@@ -287,7 +287,7 @@ public class controlador : MonoBehaviour {
                                 anim.CrossFade("Attack7");
                                 ataque = true;
 								golpe = 1;
-								pspuño = (GameObject)Instantiate (spuño, new Vector3 (this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+								pspuño = Instantiate (spuño, new Vector3 (this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
 								bspuño = true;
                                 slah = true;
 						}
@@ -308,7 +308,7 @@ public class controlador : MonoBehaviour {
                                 {
                                     anim.CrossFade("Attack2");
                                     ataque = true;
-                                    pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y, -12.7f), spoder.transform.rotation);
+                                    pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y, -12.7f), spoder.transform.rotation);
                                     poder = poder - 250;
                                     barravida.vida3 = barravida.vida3 - 250;
                                     pespecial = true;
@@ -328,7 +328,7 @@ public class controlador : MonoBehaviour {
                                         anim.CrossFade ("Roar");
                                         ataque = true;
                                         golpe = 1;
-                                        pspoder = (GameObject)Instantiate (spoder, new Vector3 (this.transform.position.x +1 , this.transform.position.y +1.5f , -12.7f), spoder.transform.rotation);
+                                        pspoder = Instantiate (spoder, new Vector3 (this.transform.position.x +1 , this.transform.position.y +1.5f , -12.7f), spoder.transform.rotation);
                                         bpspatada = true;
                                         poder = poder - 50;
                                         barravida.vida3 = barravida.vida3 - 50;
@@ -373,28 +373,28 @@ public class controlador : MonoBehaviour {
 			anim.CrossFade ("hit");
 			golpeado = true;
 			// Limb hits take 5 health and stun for one second.
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
 		if (collision.gameObject.name == "Bip02_R_Finger3Nub-2" && caido == false && cubriendo == false) {
 			anim.CrossFade ("hit");
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
 		if (collision.gameObject.name == "Bip02_L_Finger2Nub-2" && caido == false && cubriendo == false) {
 			anim.CrossFade ("hit");
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
 		if (collision.gameObject.name == "Bip01_R_Finger2" && caido == false && cubriendo == false) {
 			anim.CrossFade ("hit");
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
@@ -407,7 +407,7 @@ public class controlador : MonoBehaviour {
 			barravida.vida = barravida.vida - 20;
 		}
 		if (collision.gameObject.name == "PhotonShotMobile(Clone)" && caido == false && cubriendo == false) {
-			pcaido = (GameObject)Instantiate (scaido, new Vector3 (this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+			pcaido = Instantiate (scaido, new Vector3 (this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
 			anim.CrossFade ("Recover");
 			caido = true;
 			vida = vida - 30;
@@ -423,7 +423,7 @@ public class controlador : MonoBehaviour {
 		if (collision.gameObject.name == "Box04" && caido == false && cubriendo == false) {
 			anim.CrossFade ("Beaten");
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 20;
 			barravida.vida = barravida.vida - 20;
 		}
@@ -431,7 +431,7 @@ public class controlador : MonoBehaviour {
 		if (collision.gameObject.name == "Box03" && caido == false && cubriendo == false) {
 			anim.CrossFade ("Beaten");
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 20;
 			barravida.vida = barravida.vida - 20;
 		}

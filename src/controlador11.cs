@@ -252,7 +252,7 @@ public class controlador11 : MonoBehaviour {
 							golpe = 2;
 
 
-							psespada = (GameObject)Instantiate(sespada,new Vector3 (this.transform.position.x + 2, this.transform.position.y, 0), sespada.transform.rotation);
+							psespada = Instantiate(sespada,new Vector3 (this.transform.position.x + 2, this.transform.position.y, 0), sespada.transform.rotation);
 							bsespada = true;
 
 						}
@@ -261,7 +261,7 @@ public class controlador11 : MonoBehaviour {
 							animacion.SetBool ("puño", true);
 							ataque = true;
 							golpe = 1;
-							pspuño = (GameObject)Instantiate (spuño, new Vector3 (this.transform.position.x + 2, this.transform.position.y, 0), sespada.transform.rotation);
+							pspuño = Instantiate (spuño, new Vector3 (this.transform.position.x + 2, this.transform.position.y, 0), sespada.transform.rotation);
 							bspuño = true;
 
 						}
@@ -279,7 +279,7 @@ public class controlador11 : MonoBehaviour {
                                         ataque = true;
                                         poder = poder - 250;
                                         barravida.vida3 = barravida.vida3 - 250;
-                                        pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y + 4, -12.7f), spoder.transform.rotation);
+                                        pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y + 4, -12.7f), spoder.transform.rotation);
                                 }
 							}
 						}
@@ -293,8 +293,8 @@ public class controlador11 : MonoBehaviour {
 									animacion.SetBool ("kameja2", true);
 									ataque = true;
 									golpe = 1;
-									pspatada = (GameObject)Instantiate (spatada, new Vector3 (this.transform.position.x + 2, this.transform.position.y, 0), sespada.transform.rotation);
-									pspoder = (GameObject)Instantiate (spoder, new Vector3 (this.transform.position.x + 1, this.transform.position.y + 1.5f, -12.7f), spoder.transform.rotation);
+									pspatada = Instantiate (spatada, new Vector3 (this.transform.position.x + 2, this.transform.position.y, 0), sespada.transform.rotation);
+									pspoder = Instantiate (spoder, new Vector3 (this.transform.position.x + 1, this.transform.position.y + 1.5f, -12.7f), spoder.transform.rotation);
 									bpspatada = true;
 									poder = poder - 50;
 									barravida.vida3 = barravida.vida3 - 50;
@@ -337,28 +337,28 @@ public class controlador11 : MonoBehaviour {
 		if (collision.gameObject.name == "Bip02_R_Toe0Nub-2" && caido == false && cubriendo == false) {
 			animacion.SetBool ("golpeado", true);
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
 		if (collision.gameObject.name == "Bip02_R_Finger3Nub-2" && caido == false && cubriendo == false) {
 			animacion.SetBool ("golpeado", true);
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
 		if (collision.gameObject.name == "Bip02_L_Finger2Nub-2" && caido == false && cubriendo == false) {
 			animacion.SetBool ("golpeado", true);
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
 		if (collision.gameObject.name == "Bip01_R_Finger2" && caido == false && cubriendo == false) {
 			animacion.SetBool ("golpeado", true);
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
@@ -383,7 +383,7 @@ public class controlador11 : MonoBehaviour {
 		if (collision.gameObject.name == "Box04" && caido == false && cubriendo == false) {
 			animacion.SetBool ("golpeado", true);
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}
@@ -391,7 +391,7 @@ public class controlador11 : MonoBehaviour {
 		if (collision.gameObject.name == "Box03" && caido == false && cubriendo == false) {
 			animacion.SetBool ("golpeado", true);
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3 (this.transform.position.x, this.transform.position.y +1, -12.7f), Sangrepokita.transform.rotation);
 			vida = vida - 5;
 			barravida.vida = barravida.vida - 5;
 		}

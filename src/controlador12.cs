@@ -119,7 +119,7 @@ public class controlador12 : MonoBehaviour {
 					enemy12.poderenemy2=false;
 					animacion.SetBool("golpeado", true);
 					golpeado = true;
-					pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+					pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 				}
 				// The x published here is the same value the approach check below compares with
 				// game12.xe. It is written before the movement step, so within one frame it is
@@ -219,7 +219,7 @@ public class controlador12 : MonoBehaviour {
 						if (Input.GetTouch (1).phase == TouchPhase.Stationary) {
 							cubriendo = true;
 							if (cubrido == false) {
-								pecubriendo = (GameObject)Instantiate (ecubriendo, new Vector3(transform.position.x,transform.position.y ,-12.7f), transform.rotation);
+								pecubriendo = Instantiate (ecubriendo, new Vector3(transform.position.x,transform.position.y ,-12.7f), transform.rotation);
 								cubrido = true;
 							}
 							return;
@@ -248,7 +248,7 @@ public class controlador12 : MonoBehaviour {
 							ataque = true;
 							golpe = 2;
 
-							psespada = (GameObject)Instantiate (sespada, new Vector3(transform.position.x+2,transform.position.y,0), sespada.transform.rotation);
+							psespada = Instantiate (sespada, new Vector3(transform.position.x+2,transform.position.y,0), sespada.transform.rotation);
 							bsespada = true;
 						}
 						// After the golpe 1 branch, ataque is true, so this branch cannot also
@@ -257,7 +257,7 @@ public class controlador12 : MonoBehaviour {
 							animacion.SetBool("puño",true);
 							ataque = true;
 							golpe = 1;
-							pspuño = (GameObject)Instantiate (spuño, new Vector3(transform.position.x+2,transform.position.y,0), sespada.transform.rotation);
+							pspuño = Instantiate (spuño, new Vector3(transform.position.x+2,transform.position.y,0), sespada.transform.rotation);
 							bspuño = true;
 						}
 
@@ -279,7 +279,7 @@ public class controlador12 : MonoBehaviour {
 								ataque = true;
 								poder = poder - 250;
 								barravida.vida3 = barravida.vida3 - 250;
-								pspoder2 = (GameObject)Instantiate (spoder2, new Vector3(transform.position.x+1.5f,transform.position.y+4f ,-12.7f), spoder.transform.rotation);
+								pspoder2 = Instantiate (spoder2, new Vector3(transform.position.x+1.5f,transform.position.y+4f ,-12.7f), spoder.transform.rotation);
 
 							}
 
@@ -296,8 +296,8 @@ public class controlador12 : MonoBehaviour {
 								animacion.SetBool("kameja",true);
 								ataque = true;
 								golpe = 1;
-								pspatada = (GameObject)Instantiate (spatada, new Vector3(transform.position.x+2,transform.position.y,0), sespada.transform.rotation);
-								pspoder = (GameObject)Instantiate (spoder, new Vector3(transform.position.x+1,transform.position.y+1.5f ,-12.7f), spoder.transform.rotation);
+								pspatada = Instantiate (spatada, new Vector3(transform.position.x+2,transform.position.y,0), sespada.transform.rotation);
+								pspoder = Instantiate (spoder, new Vector3(transform.position.x+1,transform.position.y+1.5f ,-12.7f), spoder.transform.rotation);
 								bpspatada = true;
 								poder = poder - 50;
 								barravida.vida3 = barravida.vida3 - 50;
@@ -332,7 +332,7 @@ public class controlador12 : MonoBehaviour {
 		if (collision.gameObject.name == "Bip02_R_Toe0Nub-2" && caido == false && cubriendo == false) {
 			animacion.SetBool("golpeado",true);
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida= barravida.vida-10;
@@ -340,7 +340,7 @@ public class controlador12 : MonoBehaviour {
 		if (collision.gameObject.name == "Bip02_R_Finger3Nub-2" && caido == false && cubriendo == false) {
 			animacion.SetBool("golpeado",true);
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida = barravida.vida-10;
@@ -348,7 +348,7 @@ public class controlador12 : MonoBehaviour {
 		if (collision.gameObject.name == "Bip02_L_Finger2Nub-2" && caido == false && cubriendo == false) {
 			animacion.SetBool("golpeado",true);
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida = barravida.vida-10;
@@ -356,7 +356,7 @@ public class controlador12 : MonoBehaviour {
 		if (collision.gameObject.name == "Bip01_R_Finger2" && caido == false && cubriendo == false) {
 			animacion.SetBool("golpeado",true);
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida = barravida.vida-10;
@@ -389,7 +389,7 @@ public class controlador12 : MonoBehaviour {
 		if (collision.gameObject.name == "Box04" && caido == false && cubriendo == false) {
 			animacion.SetBool("golpeado",true);
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida = barravida.vida-10;
@@ -397,7 +397,7 @@ public class controlador12 : MonoBehaviour {
 		if (collision.gameObject.name == "Box03" && caido == false && cubriendo == false) {
 			animacion.SetBool("golpeado",true);
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida = barravida.vida-10;

@@ -121,7 +121,7 @@ public class controlador2 : MonoBehaviour {
 					enemy2.poderenemy2=false;
 					anim.CrossFade("Beaten");
 					golpeado = true;
-					pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+					pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 				}
 				x = transform.position.x;
 				game2.xw = transform.position.x;
@@ -212,7 +212,7 @@ public class controlador2 : MonoBehaviour {
 						if (Input.GetTouch (1).phase == TouchPhase.Stationary) {
 							cubriendo = true;
 							if (cubrido == false) {
-								pecubriendo = (GameObject)Instantiate (ecubriendo, new Vector3(transform.position.x,transform.position.y ,-12.7f), transform.rotation);
+								pecubriendo = Instantiate (ecubriendo, new Vector3(transform.position.x,transform.position.y ,-12.7f), transform.rotation);
 								cubrido = true;
 							}
 							return;
@@ -241,14 +241,14 @@ public class controlador2 : MonoBehaviour {
 							ataque = true;
 							golpe = 2;
 
-							psespada = (GameObject)Instantiate (sespada, new Vector3(transform.position.x+2,transform.position.y, -12.7f), sespada.transform.rotation);
+							psespada = Instantiate (sespada, new Vector3(transform.position.x+2,transform.position.y, -12.7f), sespada.transform.rotation);
 							bsespada = true;
 						}
 						if (golpe == 2  && ataque == false && caido == false && golpeado == false) {
 							anim.CrossFade("Attack6");
 							ataque = true;
 							golpe = 3;
-							pspuño = (GameObject)Instantiate (spuño, new Vector3(transform.position.x+2,transform.position.y, -12.7f), sespada.transform.rotation);
+							pspuño = Instantiate (spuño, new Vector3(transform.position.x+2,transform.position.y, -12.7f), sespada.transform.rotation);
 							bspuño = true;
 						}
 						if (golpe == 3  && ataque == false && caido == false && golpeado == false) {
@@ -256,7 +256,7 @@ public class controlador2 : MonoBehaviour {
 							ataque = true;
 							golpe = 1;
 
-							pspuño = (GameObject)Instantiate (spuño, new Vector3(transform.position.x+2,transform.position.y, -12.7f), sespada.transform.rotation);
+							pspuño = Instantiate (spuño, new Vector3(transform.position.x+2,transform.position.y, -12.7f), sespada.transform.rotation);
 							bspuño = true;
 							slah = true;
 						}
@@ -274,7 +274,7 @@ public class controlador2 : MonoBehaviour {
 							if (direccionVertical < 0 && caido == false && golpeado == false && poder >= 250){//abajo
 								anim.CrossFade("Attack2");
 								ataque = true;
-								pspoder2 = (GameObject)Instantiate (spoder2, new Vector3(transform.position.x+1.5f,transform.position.y ,-12.7f), spoder.transform.rotation);
+								pspoder2 = Instantiate (spoder2, new Vector3(transform.position.x+1.5f,transform.position.y ,-12.7f), spoder.transform.rotation);
 								poder = poder - 250;
 								barravida.vida3 = barravida.vida3 - 250;
 								pespecial = true;
@@ -294,7 +294,7 @@ public class controlador2 : MonoBehaviour {
 								anim.CrossFade("Roar");
 								ataque = true;
 								golpe = 1;
-								pspoder = (GameObject)Instantiate (spoder, new Vector3(transform.position.x+1,transform.position.y+1.5f ,-12.7f), spoder.transform.rotation);
+								pspoder = Instantiate (spoder, new Vector3(transform.position.x+1,transform.position.y+1.5f ,-12.7f), spoder.transform.rotation);
 								bpspatada = true;
 								poder = poder - 50;
 								barravida.vida3 = barravida.vida3 - 50;
@@ -326,7 +326,7 @@ public class controlador2 : MonoBehaviour {
 		if (collision.gameObject.name == "espada01" && caido == false && cubriendo == false) {
 			anim.CrossFade("Beaten");
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida = barravida.vida-10;
@@ -334,7 +334,7 @@ public class controlador2 : MonoBehaviour {
 		if (collision.gameObject.name == "espada02" && caido == false && cubriendo == false) {
 			anim.CrossFade("Beaten");
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida = barravida.vida-10;
@@ -343,7 +343,7 @@ public class controlador2 : MonoBehaviour {
 		if (collision.gameObject.name == "Bip01_R_Toe0Nub" && caido == false && cubriendo == false) {
 			anim.CrossFade("Beaten");
 			golpeado =true;
-			pSangrepokita = (GameObject)Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate (Sangrepokita, new Vector3(transform.position.x,transform.position.y+1,-12.7f), Sangrepokita.transform.rotation);
 
 			vida = vida-10;
 			barravida.vida = barravida.vida-10;
@@ -351,7 +351,7 @@ public class controlador2 : MonoBehaviour {
 		// A knockdown projectile costs 30 and starts the 1 second down state, during which other
 		// hits are ignored.
 		if (collision.gameObject.name == "PurpleTrailParticlesMobile1(Clone)" && caido == false && cubriendo == false) {
-			pcaido = (GameObject)Instantiate (scaido, new Vector3(transform.position.x+2.0f,transform.position.y ,-12.7f), sespada.transform.rotation);
+			pcaido = Instantiate (scaido, new Vector3(transform.position.x+2.0f,transform.position.y ,-12.7f), sespada.transform.rotation);
 			anim.CrossFade("Recover");
 			caido = true;
 			vida = vida-30;

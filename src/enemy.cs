@@ -136,7 +136,7 @@ public class enemy : MonoBehaviour
                     // vida drops and barravida.vida2 rises by the same amount, so the bar tracks
                     // damage taken: after this hit from full, vida 250 and vida2 50.
                     vida = vida - 50; barravida.vida2 = barravida.vida2 + 50; anim.CrossFade("Recover"); golpeado = true;
-                    pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
+                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
                     controlador.pespecial = false;
                 }
 
@@ -170,13 +170,13 @@ public class enemy : MonoBehaviour
                     tiempogolpe = tiempogolpe + 1 * Time.deltaTime;
                     if (tiempogolpe > 0.5f && izq == false)
                     {
-                        if(caido==false && golpeado==false){ psla = (GameObject)Instantiate(sla, new Vector3(this.transform.position.x + 1, this.transform.position.y+1.5f, -11.7f), sla.transform.rotation); }
+                        if(caido==false && golpeado==false){ psla = Instantiate(sla, new Vector3(this.transform.position.x + 1, this.transform.position.y+1.5f, -11.7f), sla.transform.rotation); }
                           izq = true;
                         
                     }
                     if (tiempogolpe > 1f)
                     {
-                          if (caido == false && golpeado == false) { psla = (GameObject)Instantiate(sla, new Vector3(this.transform.position.x + 1, this.transform.position.y+1.5f, -12.7f), sla.transform.rotation); }
+                          if (caido == false && golpeado == false) { psla = Instantiate(sla, new Vector3(this.transform.position.x + 1, this.transform.position.y+1.5f, -12.7f), sla.transform.rotation); }
                         izq = false;
                         tiempogolpe = 0f;
                         slah = false;
@@ -232,7 +232,7 @@ public class enemy : MonoBehaviour
                     if (accion > 0.1f && accion < 0.2f)
                     {
                         anim.CrossFade("Roar");
-                        ataque = true; pspoder = (GameObject)Instantiate(spoder, new Vector3(this.transform.position.x - 1, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
+                        ataque = true; pspoder = Instantiate(spoder, new Vector3(this.transform.position.x - 1, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
                         slah = false;
                     }
 
@@ -240,7 +240,7 @@ public class enemy : MonoBehaviour
                     if (accion > 0.2f && accion < 0.4f)
                     {
                         anim.CrossFade("Attack1");
-                        pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
                         ataque = true; bpspatada = true;
                         if (slah == false)
                         {
@@ -255,7 +255,7 @@ public class enemy : MonoBehaviour
                     if (accion > 0.4f && accion < 0.6f)
                     {
                         anim.CrossFade("Attack2");
-                        pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
                         ataque = true; bpspatada = true;
                         slah = false;
                     }
@@ -316,7 +316,7 @@ public class enemy : MonoBehaviour
         {
             anim.CrossFade("Beaten"); golpeado = true; caido = true;
 
-            pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -12.7f), Sangremucha.transform.rotation);
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -12.7f), Sangremucha.transform.rotation);
             vida = vida - 10; barravida.vida2 = barravida.vida2 + 10;
             
         }
@@ -329,12 +329,12 @@ public class enemy : MonoBehaviour
             if (escudo > 0.5f)
             {
                 anim.CrossFade("Beaten"); golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1f, -12.7f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1f, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5; barravida.vida2 = barravida.vida2 + 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
 
@@ -345,12 +345,12 @@ public class enemy : MonoBehaviour
             if (escudo > 0.5f)
             {
                 anim.CrossFade("Beaten"); golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5; barravida.vida2 = barravida.vida2 + 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
 
@@ -362,12 +362,12 @@ public class enemy : MonoBehaviour
             if (escudo > 0.5f)
             {
                 anim.CrossFade("Beaten"); golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5; barravida.vida2 = barravida.vida2 + 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
         // Projectiles are matched by their spawned clone names.
@@ -377,7 +377,7 @@ public class enemy : MonoBehaviour
         }
         if (collision.gameObject.name == "SlimeBallMobile1(Clone)" && caido == false)
         {
-              pcaido = (GameObject)Instantiate(scaido, new Vector3(this.transform.position.x+2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+              pcaido = Instantiate(scaido, new Vector3(this.transform.position.x+2, this.transform.position.y, -12.7f), sespada.transform.rotation);
             anim.CrossFade("recover"); caido = true; vida = vida - 20; barravida.vida2 = barravida.vida2 + 20;
         }
         if (collision.gameObject.name == "LightningCloudMobile(Clone)" && caido == false)

@@ -165,7 +165,7 @@ public class enemy11 : MonoBehaviour
                     if (accion > 0.1f && accion < 0.2f)
                     {
                         anim.CrossFade("Roar");
-                        ataque = true; pspoder = (GameObject)Instantiate(spoder, new Vector3(this.transform.position.x - 1, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
+                        ataque = true; pspoder = Instantiate(spoder, new Vector3(this.transform.position.x - 1, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
                     }
 
 
@@ -173,14 +173,14 @@ public class enemy11 : MonoBehaviour
                     {
                         anim.CrossFade("Attack1");
                         // Kick effects here spawn at z 0, unlike the -12.7 used for other effects.
-                        pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, 0f), sespada.transform.rotation);
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, 0f), sespada.transform.rotation);
                         ataque = true; bpspatada = true;
                     }
 
                     if (accion > 0.4f && accion < 0.6f)
                     {
                         anim.CrossFade("Attack2");
-                        pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, 0f), sespada.transform.rotation);
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, 0f), sespada.transform.rotation);
                         ataque = true; bpspatada = true;
                     }
 
@@ -237,7 +237,7 @@ public class enemy11 : MonoBehaviour
         {
             anim.CrossFade("Beaten"); golpeado = true; caido = true;
 
-            pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -12.7f), Sangremucha.transform.rotation);
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -12.7f), Sangremucha.transform.rotation);
             vida = vida - 10; barravida.vida2 = barravida.vida2 + 10;
         }
         if (collision.gameObject.name == "Bip001 R Hand")
@@ -245,7 +245,7 @@ public class enemy11 : MonoBehaviour
             anim.CrossFade("Beaten"); golpeado = true; caido = true;
 
 
-            pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -12.7f), Sangremucha.transform.rotation);
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -12.7f), Sangremucha.transform.rotation);
             vida = vida - 10; barravida.vida2 = barravida.vida2 + 10;
         }
         if (collision.gameObject.name == "Bip001 L Foot" && caido == false)
@@ -254,12 +254,12 @@ public class enemy11 : MonoBehaviour
             if (escudo > 0.5f)
             {
                 anim.CrossFade("Beaten"); golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5; barravida.vida2 = barravida.vida2 + 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
         if (collision.gameObject.name == "Bip001 R Foot" && caido == false)
@@ -268,12 +268,12 @@ public class enemy11 : MonoBehaviour
             if (escudo > 0.5f)
             {
                 anim.CrossFade("Beaten"); golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5; barravida.vida2 = barravida.vida2 + 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
         // Frost ray knocks down for 20; frost shot only staggers for 20.

@@ -162,12 +162,12 @@ public class enemy12 : MonoBehaviour {
 					{
 						anim.CrossFade("Roar");
 						ataque = true;
-						pspoder = Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y+1.3f, -12.7f), spoder.transform.rotation) as GameObject;
+						pspoder = Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y+1.3f, -12.7f), spoder.transform.rotation);
 					}
 					if (accion>0.2 && accion<0.4)
 					{
 						anim.CrossFade("Attack1");
-						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, 0.0f), sespada.transform.rotation) as GameObject;
+						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, 0.0f), sespada.transform.rotation);
 						ataque = true;
 						bpspatada = true;
 					}
@@ -176,10 +176,10 @@ public class enemy12 : MonoBehaviour {
 					if (accion>0.4 && accion<0.6 && !poderenemy2)
 					{
 						anim.CrossFade("Attack2");
-						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y,0.0f), sespada.transform.rotation) as GameObject;
+						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y,0.0f), sespada.transform.rotation);
 						ataque = true;
 						bpspatada = true;
-						pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x-1, transform.position.y, -12.7f), spoder.transform.rotation) as GameObject;
+						pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x-1, transform.position.y, -12.7f), spoder.transform.rotation);
 						poderenemy2 = true;
 					}
 				}
@@ -253,7 +253,7 @@ public class enemy12 : MonoBehaviour {
 			anim.CrossFade("Beaten");
 			golpeado = true;
 			caido = true;
-			pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+2, -12.7f), Sangremucha.transform.rotation) as GameObject;
+			pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+2, -12.7f), Sangremucha.transform.rotation);
 			vida = vida - 10;
 			barravida.vida2 = barravida.vida2 + 10;
 		}
@@ -262,7 +262,7 @@ public class enemy12 : MonoBehaviour {
 			anim.CrossFade("Beaten");
 			golpeado = true;
 			caido = true;
-			pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+2, -12.7f), Sangremucha.transform.rotation) as GameObject;
+			pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+2, -12.7f), Sangremucha.transform.rotation);
 			vida = vida - 10;
 			barravida.vida2 = barravida.vida2 + 10;
 		}
@@ -275,13 +275,13 @@ public class enemy12 : MonoBehaviour {
 			{
 				anim.CrossFade("Beaten");
 				golpeado = true;
-				pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+				pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida = vida - 5;
 				barravida.vida2 = barravida.vida2 + 5;
 			}
 			else 
 			{
-				pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation) as GameObject;
+				pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 		if (collision.gameObject.name=="Bip001 R Foot" && caido==false)
@@ -291,13 +291,13 @@ public class enemy12 : MonoBehaviour {
 			{
 				anim.CrossFade("Beaten");
 				golpeado = true;
-				pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+				pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida = vida - 5;
 				barravida.vida2 = barravida.vida2 + 5;
 			}
 			else 
 			{
-				pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation) as GameObject;
+				pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 		// Names with "(Clone)" match instantiated projectiles, so renaming the prefab breaks these

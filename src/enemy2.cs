@@ -113,7 +113,7 @@ public class enemy2 : MonoBehaviour {
 					barravida.vida2 = barravida.vida2 + 50;
 					anim.CrossFade("Recover");
 					golpeado = true;
-					pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+					pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 					controlador2.pespecial = false;
 				}
 				if (bsespada==true)
@@ -136,7 +136,7 @@ public class enemy2 : MonoBehaviour {
 					{
 						if (caido==false&&golpeado==false)
 						{
-							psla = Instantiate(sla, new Vector3(transform.position.x-1, transform.position.y+2.5f, -11.7f), sla.transform.rotation) as GameObject;
+							psla = Instantiate(sla, new Vector3(transform.position.x-1, transform.position.y+2.5f, -11.7f), sla.transform.rotation);
 						}
 						tiempogolpe = 0;
 						slah = false;
@@ -190,36 +190,36 @@ public class enemy2 : MonoBehaviour {
 					{
 						anim.CrossFade("Attack2");
 						ataque = true;
-						pspoder = Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y+1.3f, -12.7f), spoder.transform.rotation) as GameObject;
+						pspoder = Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y+1.3f, -12.7f), spoder.transform.rotation);
 					}
 					if (accion>0.2 && accion<0.4)
 					{
 						anim.CrossFade("Attack1");
-						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation) as GameObject;
+						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 						ataque = true;
 						bpspatada = true;
 					}
 					if (accion>0.4 && accion<0.6)
 					{
 						anim.CrossFade("Attack4");
-						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation) as GameObject;
+						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 						ataque = true;
 						bpspatada = true;
 					}
 					if (accion>0.6 && accion<0.8)
 					{
 						anim.CrossFade("Kick");
-						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation) as GameObject;
+						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 						ataque = true;
 						bpspatada = true;
 					}
 					if (accion>0.8 && accion<0.9 && !poderenemy2)
 					{
 						anim.CrossFade("Attack1");
-						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation) as GameObject;
+						pspatada = Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 						ataque = true;
 						bpspatada = true;
-						pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x-1, transform.position.y, -12.7f), spoder.transform.rotation) as GameObject;
+						pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x-1, transform.position.y, -12.7f), spoder.transform.rotation);
 						poderenemy2 = true;
 					}
 				}
@@ -295,20 +295,20 @@ public class enemy2 : MonoBehaviour {
 			{
 				anim.CrossFade("Beaten");
 				golpeado = true;
-				pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+				pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida = vida - 5;
 				barravida.vida2 = barravida.vida2 + 5;
 			}
 			else 
 			{
-				pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation) as GameObject;
+				pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 		if (collision.gameObject.name=="SlimeBallMobile1(Clone)" && caido==false)
 		{
 			// Holding only the latest effect means a new knockdown effect replaces the reference,
 			// and the earlier one is no longer destroyed by this script.
-			pcaido = Instantiate(scaido, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation) as GameObject;
+			pcaido = Instantiate(scaido, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 			anim.CrossFade("Recover");
 			caido = true;
 			vida = vida - 20;

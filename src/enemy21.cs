@@ -106,7 +106,7 @@ public class enemy21 : MonoBehaviour
                     barravida.vida2 += 50;
                     anim.CrossFade("recover");
                     golpeado = true;
-                    pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
+                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
                     controlador21.pespecial = false;
 
                 }
@@ -122,7 +122,7 @@ public class enemy21 : MonoBehaviour
                         // still runs so the sequence still finishes.
                         if (caido != true && golpeado != true)
                         {
-                            psla = (GameObject)Instantiate(sla, new Vector3(this.transform.position.x + 1, this.transform.position.y + 1.5f, -11.7f), sla.transform.rotation);
+                            psla = Instantiate(sla, new Vector3(this.transform.position.x + 1, this.transform.position.y + 1.5f, -11.7f), sla.transform.rotation);
                         }
                         izq = true;
                     }
@@ -131,7 +131,7 @@ public class enemy21 : MonoBehaviour
                     {
                         if (caido != true && golpeado != true)
                         {
-                            psla = (GameObject)Instantiate(sla, new Vector3(this.transform.position.x + 1, this.transform.position.y + 1.5f, -12.7f), sla.transform.rotation);
+                            psla = Instantiate(sla, new Vector3(this.transform.position.x + 1, this.transform.position.y + 1.5f, -12.7f), sla.transform.rotation);
                         }
                         izq = false;
                         tiempogolpe = 0;
@@ -214,7 +214,7 @@ public class enemy21 : MonoBehaviour
                         {
                             anim.CrossFade("Roar");
                             ataque = true;
-                            pspoder = (GameObject)Instantiate(spoder, new Vector3(this.transform.position.x - 1, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
+                            pspoder = Instantiate(spoder, new Vector3(this.transform.position.x - 1, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
                             slah = false;
                         }
 
@@ -223,7 +223,7 @@ public class enemy21 : MonoBehaviour
                             anim.CrossFade("Attack1");
                             // Uses sespada's rotation for the spatada effect, so both prefabs need
                             // to exist.
-                            pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+                            pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
                             ataque = true;
                             bpspatada = true;
                             if (!slah)
@@ -235,7 +235,7 @@ public class enemy21 : MonoBehaviour
                         if (accion > 0.4f && accion < 0.6f)
                         {
                             anim.CrossFade("Attack2");
-                            pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+                            pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
                             ataque = true;
                             bpspatada = true;
                             slah = false;
@@ -322,13 +322,13 @@ public class enemy21 : MonoBehaviour
                 {
                     anim.CrossFade("Beaten");
                     golpeado = true;
-                    pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
+                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                     vida = vida - 5;
                     barravida.vida2 += 5;
                 }
                 else
                 {
-                    pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                    pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
                 }
            
         }
@@ -341,13 +341,13 @@ public class enemy21 : MonoBehaviour
                 {
                     anim.CrossFade("Beaten");
                     golpeado = true;
-                    pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
+                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                     vida = vida - 5;
                     barravida.vida2 += 5;
                 }
                 else
                 {
-                    pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                    pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
                 }
             
         }
@@ -361,13 +361,13 @@ public class enemy21 : MonoBehaviour
                 {
                     anim.CrossFade("Beaten");
                     golpeado = true;
-                    pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
+                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                     vida = vida - 5;
                     barravida.vida2 += 5;
                 }
                 else
                 {
-                    pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                    pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
                 }
              
         }
@@ -376,7 +376,7 @@ public class enemy21 : MonoBehaviour
         // further hits for 1 s.
         if (collision.gameObject.name == "PurpleTrailParticlesMobile(Clone)" && caido == false)
         {
-                pcaido = (GameObject)Instantiate(scaido, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+                pcaido = Instantiate(scaido, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
                 anim.CrossFade("recover");
                 caido = true;
                 vida = vida - 20;

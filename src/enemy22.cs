@@ -115,7 +115,7 @@ public class enemy22 : MonoBehaviour
                     barravida.vida2 += 50;
                     anim.CrossFade("recover");
                     golpeado = true;
-                    pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
+                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -12.7f), Sangrepokita.transform.rotation);
                     controlador22.pespecial = false;
 
                 }
@@ -138,7 +138,7 @@ public class enemy22 : MonoBehaviour
                     tiempokameja += 1 * Time.deltaTime;
                     if (tiempokameja > 0.8f)
                     {
-                        pspoder = (GameObject)Instantiate(spoder, new Vector3(this.transform.position.x - 1, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
+                        pspoder = Instantiate(spoder, new Vector3(this.transform.position.x - 1, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
                         tiempokameja = 0;
                         kameja = false;
                     }
@@ -153,7 +153,7 @@ public class enemy22 : MonoBehaviour
                     {
                         if (caido != true && golpeado != true)
                         {
-                            psla = (GameObject)Instantiate(sla, new Vector3(this.transform.position.x - 1, this.transform.position.y + 2.5f, -11.7f), sla.transform.rotation);
+                            psla = Instantiate(sla, new Vector3(this.transform.position.x - 1, this.transform.position.y + 2.5f, -11.7f), sla.transform.rotation);
                         }
                         
                         tiempogolpe = 0;
@@ -226,7 +226,7 @@ public class enemy22 : MonoBehaviour
                     if (accion > 0.2f && accion < 0.5f && slah != true)
                     {
                         anim.CrossFade("meleeB");
-                        pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
                         slah = true;
@@ -245,10 +245,10 @@ public class enemy22 : MonoBehaviour
                     if (accion > 0.8f && accion < 0.85f && poderenemy2 == false)
                     {
                         anim.CrossFade("jump");
-                        pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -12.7f), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
-                        pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(this.transform.position.x - 1.5f, this.transform.position.y + 4, -12.7f), spoder.transform.rotation);
+                        pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x - 1.5f, this.transform.position.y + 4, -12.7f), spoder.transform.rotation);
                         poderenemy2 = true;
                         slah = false;
                     }
@@ -331,7 +331,7 @@ public class enemy22 : MonoBehaviour
             caido = true;
             // The spawned prefab is Sangrepokita with Sangremucha's rotation, so both need to be
             // assigned.
-            pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2, -12.7f), Sangremucha.transform.rotation);
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2, -12.7f), Sangremucha.transform.rotation);
             vida = vida - 10;
             barravida.vida2 += 10;
 
@@ -346,13 +346,13 @@ public class enemy22 : MonoBehaviour
             {
                 anim.CrossFade("hit");
                 golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 += 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
 
         }
@@ -366,13 +366,13 @@ public class enemy22 : MonoBehaviour
             {
                 anim.CrossFade("hit");
                 golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 += 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
 
         }

@@ -120,7 +120,7 @@ void Start () {
 				barravida.vida2+=50;
 				anim.CrossFade("Recover");
 				golpeado=true;
-				pSangrepokita=(GameObject)Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+				pSangrepokita=Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				controlador23.pespecial=false;
 			}
 			if(bsespada)
@@ -142,7 +142,7 @@ void Start () {
 				{
 					if(!caido && !golpeado)
 					{
-						psla=(GameObject)Instantiate(sla, new Vector3(transform.position.x-1.5f, transform.position.y+1.5f, -11.7f), sla.transform.rotation);
+						psla=Instantiate(sla, new Vector3(transform.position.x-1.5f, transform.position.y+1.5f, -11.7f), sla.transform.rotation);
 					}
 					tiempogolpe=0;
 					slah=false;
@@ -203,14 +203,14 @@ void Start () {
 			{	
 				anim.CrossFade("Roar");
 				ataque=true;
-				pspoder=(GameObject)Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y+1.3f, -12.7f), spoder.transform.rotation);
+				pspoder=Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y+1.3f, -12.7f), spoder.transform.rotation);
 				slah=false;
 			}
 			if(accion>0.2f && accion<0.4f )
 			{	
 				anim.CrossFade("Attack1");
 				// The kick effect reuses the sword prefab's rotation.
-				pspatada=(GameObject)Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
+				pspatada=Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 				ataque=true;
 				bpspatada=true;
 				slah=false;
@@ -218,7 +218,7 @@ void Start () {
 			if(accion>0.6f && accion<0.8f )
 			{	
 				anim.CrossFade("Attack7");
-				pspatada=(GameObject)Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
+				pspatada=Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 				ataque=true;
 				// bpspatada is set only when no slash is pending, so the kick cleanup timer is not
 				// restarted.
@@ -231,10 +231,10 @@ void Start () {
 			if(accion>0.4f && accion<0.6f && !poderenemy2)
 			{
 				anim.CrossFade("Attack2");
-				pspatada=(GameObject)Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
+				pspatada=Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 				ataque=true;
 				bpspatada=true;
-				pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(transform.position.x-1, transform.position.y, -12.7f), spoder.transform.rotation);
+				pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x-1, transform.position.y, -12.7f), spoder.transform.rotation);
 				// poderenemy2 is static and reset only in Start, so this power fires at most once
 				// per scene load.
 				poderenemy2=true;
@@ -306,7 +306,7 @@ void Start () {
 		// caido blocks repeat hits for 1 second.
 		if(collision.gameObject.name=="PurpleTrailParticlesMobile(Clone)(Clone)" && !caido)
 		{
-			pcaido=(GameObject)Instantiate(scaido, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
+			pcaido=Instantiate(scaido, new Vector3(transform.position.x+2, transform.position.y, -12.7f), sespada.transform.rotation);
 			anim.CrossFade("Recover");
 			caido=true;
 			vida=vida-20;
@@ -321,13 +321,13 @@ void Start () {
 			{
 				anim.CrossFade("Beaten");
 				golpeado=true;
-				pSangrepokita=(GameObject)Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+				pSangrepokita=Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida=vida-5;
 				barravida.vida2+=5;
 			}
 			else
 			{
-				pcubriendo=(GameObject)Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
+				pcubriendo=Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 		if(collision.gameObject.name=="espada02" && !caido)
@@ -337,13 +337,13 @@ void Start () {
 			{
 				anim.CrossFade("Beaten");
 				golpeado=true;
-				pSangrepokita=(GameObject)Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+				pSangrepokita=Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida=vida-5;
 				barravida.vida2+=5;
 			}
 			else
 			{
-				pcubriendo=(GameObject)Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
+				pcubriendo=Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 		if(collision.gameObject.name=="Bip01_R_Toe0Nub" && !caido)
@@ -353,13 +353,13 @@ void Start () {
 			{
 				anim.CrossFade("Beaten");
 				golpeado=true;
-				pSangrepokita=(GameObject)Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+				pSangrepokita=Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida=vida-5;
 				barravida.vida2+=5;
 			}
 			else
 			{
-				pcubriendo=(GameObject)Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
+				pcubriendo=Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 	}

@@ -171,23 +171,23 @@ void Start () {
 				// attack timer ends.
 				animacion.SetBool("patada",true);
 				ataque=true;
-				pspoder=(GameObject)Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y+1.3f, -12.7f), spoder.transform.rotation);
+				pspoder=Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y+1.3f, -12.7f), spoder.transform.rotation);
 			}
 			if(accion>0.2f && accion<0.4f)
 			{	
 				animacion.SetBool("puño",true);
 				// These effects spawn at z 0, while the others use -12.7.
-				pspatada=(GameObject)Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, 0), sespada.transform.rotation);
+				pspatada=Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, 0), sespada.transform.rotation);
 				ataque=true;
 				bpspatada=true;
 			}
 			if(accion>0.4f && accion<0.6f && !poderenemy2)
 			{
 				animacion.SetBool("kameja2",true);
-				pspatada=(GameObject)Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, 0), sespada.transform.rotation);
+				pspatada=Instantiate(spatada, new Vector3(transform.position.x+2, transform.position.y, 0), sespada.transform.rotation);
 				ataque=true;
 				bpspatada=true;
-				pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(transform.position.x-2, transform.position.y+5f, -12.7f), spoder.transform.rotation);
+				pspoder2 = Instantiate(spoder2, new Vector3(transform.position.x-2, transform.position.y+5f, -12.7f), spoder.transform.rotation);
 				poderenemy2=true;
 			}
 			}
@@ -257,7 +257,7 @@ void Start () {
 			golpeado=true;
 			caido=true;
 			// The blood effect uses the Sangremucha prefab's rotation.
-			pSangrepokita=(GameObject)Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+2, -12.7f), Sangremucha.transform.rotation);
+			pSangrepokita=Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+2, -12.7f), Sangremucha.transform.rotation);
 			vida=vida-10;
 			barravida.vida2+=10;
 		}
@@ -268,13 +268,13 @@ void Start () {
 			{
 				animacion.SetBool("golpeado",true);
 				golpeado=true;
-				pSangrepokita=(GameObject)Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+				pSangrepokita=Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida=vida-5;
 				barravida.vida2+=5;
 			}
 			else
 			{
-				pcubriendo=(GameObject)Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
+				pcubriendo=Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 		// Projectile contacts always deal 20 damage with no block roll.
@@ -292,13 +292,13 @@ void Start () {
 			{
 				animacion.SetBool("golpeado",true);
 				golpeado=true;
-				pSangrepokita=(GameObject)Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+				pSangrepokita=Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida=vida-5;
 				barravida.vida2+=5;
 			}
 			else
 			{
-				pcubriendo=(GameObject)Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
+				pcubriendo=Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 		if(collision.gameObject.name=="Bip02_L_Finger2" && !caido)
@@ -308,13 +308,13 @@ void Start () {
 			{
 				animacion.SetBool("golpeado",true);
 				golpeado=true;
-				pSangrepokita=(GameObject)Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
+				pSangrepokita=Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
 				vida=vida-5;
 				barravida.vida2+=5;
 			}
 			else
 			{
-				pcubriendo=(GameObject)Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
+				pcubriendo=Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
 			}
 		}
 		if(collision.gameObject.name=="FireBeamMobile(Clone)" && !caido)

@@ -129,7 +129,7 @@ public class enemy33 : MonoBehaviour
                     barravida.vida2 =barravida.vida2 +50 ;
                     anim.CrossFade("Recover");
                     golpeado = true;
-                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1 , -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1 , -12.7f), Sangrepokita.transform.rotation);
                     controlador33.pespecial = false;
                 } 
                 if (bsespada)
@@ -151,7 +151,7 @@ public class enemy33 : MonoBehaviour
                     {
                         if (caido==false && golpeado==false)
                         {
-                            psla = Instantiate(sla, new Vector3(this.transform.position.x, this.transform.position.y + 1.5f, -11.7f), sla.transform.rotation) as GameObject;
+                            psla = Instantiate(sla, new Vector3(this.transform.position.x, this.transform.position.y + 1.5f, -11.7f), sla.transform.rotation);
                         }
                         tiempogolpe = 0;
                         slah = false;
@@ -220,14 +220,14 @@ public class enemy33 : MonoBehaviour
                     {
                         anim.CrossFade("Roar");
                         ataque = true;
-                        pspoder = Instantiate(spoder, new Vector3(this.transform.position.x - 1f, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation) as GameObject;
+                        pspoder = Instantiate(spoder, new Vector3(this.transform.position.x - 1f, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
                         slah = false;
                     }
                     if (accion > 0.2f && accion < 0.4f)
                     {
 
                         anim.CrossFade("Attack1");
-                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -12.7f), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -12.7f), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
                         slah = false;
@@ -237,7 +237,7 @@ public class enemy33 : MonoBehaviour
                     {
 
                         anim.CrossFade("Attack7");
-                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -12.7f), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -12.7f), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
                         slah = true;
@@ -248,10 +248,10 @@ public class enemy33 : MonoBehaviour
                     if (accion > 0.4f && accion < 0.6f && !poderenemy2)
                     {
                         anim.CrossFade("Attack2");
-                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -12.7f), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -12.7f), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
-                        pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x - 1f, this.transform.position.y, -12.7f), spoder.transform.rotation) as GameObject;
+                        pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x - 1f, this.transform.position.y, -12.7f), spoder.transform.rotation);
                         poderenemy2 = true;
                         slah = false;
                     }
@@ -338,13 +338,13 @@ public class enemy33 : MonoBehaviour
             {
                 anim.CrossFade("Beaten");
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1 , -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1 , -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 =barravida.vida2 +5 ;
             }
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
        
@@ -352,7 +352,7 @@ public class enemy33 : MonoBehaviour
         // from hitting twice during the knockdown.
         if (collision.gameObject.name == ("FireBeamMobile(Clone)") && caido == false)
         {
-                pcaido = Instantiate(scaido, new Vector3(this.transform.position.x +2, this.transform.position.y , -12.7f), sespada.transform.rotation) as GameObject;
+                pcaido = Instantiate(scaido, new Vector3(this.transform.position.x +2, this.transform.position.y , -12.7f), sespada.transform.rotation);
                 anim.CrossFade("Recover");
                 caido = true;
                 vida = vida -20 ;

@@ -186,7 +186,7 @@ public class enemy34 : MonoBehaviour
                     {
                         animacion.SetBool("kameja", true);
                         ataque = true;
-                        pspoder = Instantiate(spoder, new Vector3(this.transform.position.x - 1f, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation) as GameObject;
+                        pspoder = Instantiate(spoder, new Vector3(this.transform.position.x - 1f, this.transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
                     }
                     if (accion > 0.2f && accion < 0.4f)
                     {
@@ -194,7 +194,7 @@ public class enemy34 : MonoBehaviour
                         animacion.SetBool("puño", true);
                         // The kick effect spawns at z = 0 here, while blood and block effects use
                         // -12.7.
-                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, 0), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
                     }
@@ -204,10 +204,10 @@ public class enemy34 : MonoBehaviour
                     {
 
                         animacion.SetBool("kameja2", true);
-                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, 0), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
-                        pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x - 2f, this.transform.position.y + 5f, -11.7f), spoder.transform.rotation) as GameObject;
+                        pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x - 2f, this.transform.position.y + 5f, -11.7f), spoder.transform.rotation);
                         poderenemy2 = true;
                     }
 
@@ -217,7 +217,7 @@ public class enemy34 : MonoBehaviour
                         animacion.SetBool("patada", true);
                         ataque = true;
                         bpspatada = true;
-                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, 0), sespada.transform.rotation);
 
 
                     }
@@ -297,7 +297,7 @@ public class enemy34 : MonoBehaviour
             animacion.SetBool("golpeado", true);
             golpeado = true;
             caido = true;
-            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +2 , -12.7f), Sangremucha.transform.rotation) as GameObject;
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +2 , -12.7f), Sangremucha.transform.rotation);
             vida = vida - 10;
             barravida.vida2 =barravida.vida2 +10 ;
         }
@@ -310,13 +310,13 @@ public class enemy34 : MonoBehaviour
             {
                 animacion.SetBool("golpeado", true);
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1 , -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1 , -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 =barravida.vida2 +5 ;
             }
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
         if (collision.gameObject.name == ("achal") && caido == false)
@@ -326,13 +326,13 @@ public class enemy34 : MonoBehaviour
             {
                 animacion.SetBool("golpeado", true);
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y+1, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 =barravida.vida2 +5 ;
             }
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
         if (collision.gameObject.name == ("achar") && caido == false)
@@ -342,13 +342,13 @@ public class enemy34 : MonoBehaviour
             {
                 animacion.SetBool("golpeado", true);
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1 , -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y +1 , -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 =barravida.vida2 +5 ;
             }
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
         // The frost wave knocks down for 20 damage but leaves golpeado unset and spawns no blood.
@@ -366,13 +366,13 @@ public class enemy34 : MonoBehaviour
             {
                 animacion.SetBool("golpeado", true);
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 =barravida.vida2 +5 ;
             }
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -12.7f), this.transform.rotation);
             }
         }
         if (collision.gameObject.name == ("FireBeamMobile(Clone)") && caido == false)

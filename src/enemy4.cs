@@ -192,13 +192,13 @@ public class enemy4 : MonoBehaviour {
                     {
                         anim.CrossFade("roar");
                         ataque = true;
-                        pspoder = Instantiate(spoder, new Vector3(transform.position.x - 1, transform.position.y + 1.3f, -12.7f), spoder.transform.rotation) as GameObject;
+                        pspoder = Instantiate(spoder, new Vector3(transform.position.x - 1, transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
                     }
 
                     if (accion > 0.2f && accion < 0.4f)
                     {
                         anim.CrossFade("3HitCombo");
-                        pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
                     }
@@ -206,7 +206,7 @@ public class enemy4 : MonoBehaviour {
                     if (accion > 0.6f && accion < 0.8f)
                     {
                         anim.CrossFade("attack3");
-                        pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
                     }
@@ -215,7 +215,7 @@ public class enemy4 : MonoBehaviour {
                     if (accion > 0.4f && accion < 0.6f && poderenemy2 == false)
                     {
                         anim.CrossFade("2HitCombo3");
-                        pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                        pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
                         ataque = true;
                         bpspatada = true;
                     }
@@ -302,7 +302,7 @@ public class enemy4 : MonoBehaviour {
             anim.CrossFade("getHit");
             golpeado = true;
             caido = true;
-            pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 2, -12.7f), Sangremucha.transform.rotation) as GameObject;
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 2, -12.7f), Sangremucha.transform.rotation);
             vida = vida - 10;
             barravida.vida2 += 10;
 
@@ -316,14 +316,14 @@ public class enemy4 : MonoBehaviour {
             {
                 anim.CrossFade("getHit");
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 += 5;
             }
 
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
             }
 
 
@@ -338,14 +338,14 @@ public class enemy4 : MonoBehaviour {
             {
                 anim.CrossFade("getHit");
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 += 5;
             }
 
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
             }
 
 
@@ -369,14 +369,14 @@ public class enemy4 : MonoBehaviour {
             {
                 anim.CrossFade("getHit");
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
                 vida = vida - 5;
                 barravida.vida2 += 5;
             }
 
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
             }
 
 

@@ -139,13 +139,13 @@ public class enemyw1 : MonoBehaviour {
             {
                 anim.CrossFade("standing");
                 ataque = true;
-                pspoder = Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y + 1.3f, -12.7f), spoder.transform.rotation) as GameObject;
+                pspoder = Instantiate(spoder, new Vector3(transform.position.x-1, transform.position.y + 1.3f, -12.7f), spoder.transform.rotation);
             }
 
             if (accion > 0.2f && accion < 0.4f)
             {
                 anim.CrossFade("attack1");
-                pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
                 ataque = true;
                 bpspatada = true;
             }
@@ -153,7 +153,7 @@ public class enemyw1 : MonoBehaviour {
             if (accion > 0.4f && accion < 0.6f)
             {
                 anim.CrossFade("attack2");
-                pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation) as GameObject;
+                pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, 0), sespada.transform.rotation);
                 ataque = true;
                 bpspatada = true;
             }
@@ -209,7 +209,7 @@ public class enemyw1 : MonoBehaviour {
             anim.CrossFade("hit");
             golpeado = true;
             caido = true;
-            pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 2, -12.7f), Sangremucha.transform.rotation) as GameObject;
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 2, -12.7f), Sangremucha.transform.rotation);
             
         }
 
@@ -222,12 +222,12 @@ public class enemyw1 : MonoBehaviour {
             {
                 anim.CrossFade("hit");
                 golpeado = true;
-                pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation) as GameObject;
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), Sangrepokita.transform.rotation);
             }
 
             else
             {
-                pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation) as GameObject;
+                pcubriendo = Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -12.7f), transform.rotation);
             }
 
 

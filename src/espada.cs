@@ -22,17 +22,17 @@ public class espada : MonoBehaviour {
     {
         if (collision.gameObject.name == "Box04")
         {
-            pespadachoque = Instantiate(espadachoque, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), transform.rotation) as GameObject;
+            pespadachoque = Instantiate(espadachoque, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), transform.rotation);
         }
 
         if (collision.gameObject.name == "Box03")
         {
-            pespadachoque = Instantiate(espadachoque, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), transform.rotation) as GameObject;
+            pespadachoque = Instantiate(espadachoque, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), transform.rotation);
         }
 
         if (collision.gameObject.name == "Bip01_R_Finger2")
         {
-            pespadachoque = Instantiate(espadachoque, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), transform.rotation) as GameObject;
+            pespadachoque = Instantiate(espadachoque, new Vector3(transform.position.x, transform.position.y + 1, -12.7f), transform.rotation);
         }
 
     }
