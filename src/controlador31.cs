@@ -288,9 +288,7 @@ public class controlador31 : MonoBehaviour
                 else if (Toque.phase == TouchPhase.Ended)
                 {
 
-                    Vector3 Vertical3 = new Vector3(0, Toque.position.y, 0);
-                    Vector3 V3 = new Vector3(0, PosicionInicial.y, 0);
-                    float moverV = (Vertical3 - V3).magnitude;
+                    float moverV = (new Vector3(0, Toque.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
                     if (moverV > SwipMinY)
                     {
                         float signoV = Mathf.Sign(Toque.position.y - PosicionInicial.y);
@@ -308,9 +306,7 @@ public class controlador31 : MonoBehaviour
                             
                         }
                     }
-                    Vector3 Vertical = new Vector3(Toque.position.x, 0, 0);
-                    Vector3 V = new Vector3(PosicionInicial.x, 0, 0);
-                    float movH = (Vertical - V).magnitude;
+                    float movH = (new Vector3(Toque.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
                     if (movH > SwipMinX)
                     {
                         float signoH = Mathf.Sign(Toque.position.x - PosicionInicial.x);
