@@ -42,7 +42,7 @@ public class interistitial: MonoBehaviour{
     }
 
     /// <summary>
-    /// Not called in the shown code, so bannerView stays null and ShowBanner or HideBanner would
+    /// Nothing calls this, so bannerView stays null and ShowBanner or HideBanner would
     /// fail.
     /// </summary>
     private void RequestBanner()
