@@ -253,11 +253,11 @@ public class controlador : MonoBehaviour {
 
 				// Only the first touch drives attacks and swipes.
 				if (Input.touchCount > 0) {
-					Touch tochku = Input.touches [0];
+					Touch touch = Input.touches [0];
 					// A swipe is measured from where its touch began, even during an attack.
-					if (tochku.phase == TouchPhase.Began)
-						PosicionInicial = tochku.position;
-					if (tochku.phase == TouchPhase.Began && ataque == false) {
+					if (touch.phase == TouchPhase.Began)
+						PosicionInicial = touch.position;
+					if (touch.phase == TouchPhase.Began && ataque == false) {
 					
 
 						// The three checks run one after another in the same frame, but each one
@@ -292,12 +292,12 @@ public class controlador : MonoBehaviour {
                                 slah = true;
 						}
 
-					} else if (tochku.phase == TouchPhase.Ended) {
+					} else if (touch.phase == TouchPhase.Ended) {
 						// Vertical and horizontal distances are tested separately, so one diagonal
 						// swipe can trigger both specials on release.
-						Vector3 DireccionSwip = new Vector3 (0, tochku.position.y, 0) - new Vector3 (0, PosicionInicial.y, 0);
+						Vector3 DireccionSwip = new Vector3 (0, touch.position.y, 0) - new Vector3 (0, PosicionInicial.y, 0);
 						if (DireccionSwip.magnitude > SwipMinY) {
-							float Signo = Mathf.Sign (tochku.position.y - PosicionInicial.y);
+							float Signo = Mathf.Sign (touch.position.y - PosicionInicial.y);
 							if (Signo > 0) {
 							}
 							if (Signo < 0) {
@@ -317,11 +317,11 @@ public class controlador : MonoBehaviour {
 
 
 						}
-						Vector3 DireccionSwip2 = new Vector3 (tochku.position.x, 0, 0) - new Vector3 (PosicionInicial.x, 0, 0);
+						Vector3 DireccionSwip2 = new Vector3 (touch.position.x, 0, 0) - new Vector3 (PosicionInicial.x, 0, 0);
 						// A rightward swipe fires the Roar special for 50 power and resets the
 						// combo to its first step. Leftward and upward swipes do nothing.
 						if (DireccionSwip2.magnitude > SwipMinX) {
-							float Signo = Mathf.Sign (tochku.position.x - PosicionInicial.x);
+							float Signo = Mathf.Sign (touch.position.x - PosicionInicial.x);
 							if (Signo > 0) {
                                 if (caido == false && golpeado == false && poder >50)
                                 {

@@ -233,12 +233,12 @@ public class controlador11 : MonoBehaviour {
 
 
 				if (Input.touchCount > 0) {
-					Touch tochku = Input.touches [0];
+					Touch touch = Input.touches [0];
 					// Unlike controlador, a new touch is read even during an attack, but the
 					// ataque checks still block combo steps.
-					if (tochku.phase == TouchPhase.Began) {
+					if (touch.phase == TouchPhase.Began) {
 					
-						PosicionInicial = tochku.position;
+						PosicionInicial = touch.position;
 
 						// golpe alternates between 1 and 2. The second check sees ataque already
 						// set, so only one step fires per tap.
@@ -265,10 +265,10 @@ public class controlador11 : MonoBehaviour {
 							bspuño = true;
 
 						}
-					} else if (tochku.phase == TouchPhase.Ended) {
-						Vector3 DireccionSwip = new Vector3 (0, tochku.position.y, 0) - new Vector3 (0, PosicionInicial.y, 0);
+					} else if (touch.phase == TouchPhase.Ended) {
+						Vector3 DireccionSwip = new Vector3 (0, touch.position.y, 0) - new Vector3 (0, PosicionInicial.y, 0);
 						if (DireccionSwip.magnitude > SwipMinY) {
-							float Signo = Mathf.Sign (tochku.position.y - PosicionInicial.y);
+							float Signo = Mathf.Sign (touch.position.y - PosicionInicial.y);
 							if (Signo > 0) {
 							}
 							if (Signo < 0) {
@@ -283,11 +283,11 @@ public class controlador11 : MonoBehaviour {
                                 }
 							}
 						}
-						Vector3 DireccionSwip2 = new Vector3 (tochku.position.x, 0, 0) - new Vector3 (PosicionInicial.x, 0, 0);
+						Vector3 DireccionSwip2 = new Vector3 (touch.position.x, 0, 0) - new Vector3 (PosicionInicial.x, 0, 0);
 						// A rightward swipe costs 50 power, spawns both the kick effect and the
 						// energy effect, and resets the combo.
 						if (DireccionSwip2.magnitude > SwipMinX) {
-							float Signo = Mathf.Sign (tochku.position.x - PosicionInicial.x);
+							float Signo = Mathf.Sign (touch.position.x - PosicionInicial.x);
 							if (Signo > 0) {
 								if (caido == false && golpeado == false && poder >50) {
 									animacion.SetBool ("kameja2", true);

@@ -297,9 +297,9 @@ public class controlador21 : MonoBehaviour
                         {
 
                             // Vertical swipe length in pixels from where the touch began.
-                            float intensidad_mRowY = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
+                            float distanciaVertical = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
 
-                            if (intensidad_mRowY > SwipMinY)
+                            if (distanciaVertical > SwipMinY)
                             {
 
                                 float direccion_mov = Mathf.Sign(touch.position.y - PosicionInicial.y);
@@ -320,9 +320,9 @@ public class controlador21 : MonoBehaviour
                                 }
                             }
 
-                            float intensidad_mRowX = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
+                            float distanciaHorizontal = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
 
-                            if (intensidad_mRowX > SwipMinX)
+                            if (distanciaHorizontal > SwipMinX)
                             {
 
                                 float direccion_movX = Mathf.Sign(touch.position.x - PosicionInicial.x);

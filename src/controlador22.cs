@@ -295,9 +295,9 @@ public class controlador22 : MonoBehaviour
                         else if (touch.phase == TouchPhase.Ended)
                         {
 
-                            float intensidad_mRowY = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
+                            float distanciaVertical = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
 
-                            if (intensidad_mRowY > SwipMinY)
+                            if (distanciaVertical > SwipMinY)
                             {
 
                                 float direccion_mov = Mathf.Sign(touch.position.y - PosicionInicial.y);
@@ -316,9 +316,9 @@ public class controlador22 : MonoBehaviour
                                 }
                             }
 
-                            float intensidad_mRowX = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
+                            float distanciaHorizontal = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
 
-                            if (intensidad_mRowX > SwipMinX)
+                            if (distanciaHorizontal > SwipMinX)
                             {
 
                                 float direccion_movX = Mathf.Sign(touch.position.x - PosicionInicial.x);

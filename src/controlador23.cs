@@ -298,12 +298,12 @@ public class controlador23 : MonoBehaviour
                 }
                 if (Input.touchCount > 0)
                 {
-                    Touch Papu = Input.touches[0];
+                    Touch touch = Input.touches[0];
                     // Touch start is recorded even while an attack is running, so a swipe begun
                     // mid-attack is measured from where it began.
-                    if (Papu.phase == TouchPhase.Began)
-                        PosicionInicial = Papu.position;
-                    if (Papu.phase == TouchPhase.Began && !ataque)
+                    if (touch.phase == TouchPhase.Began)
+                        PosicionInicial = touch.position;
+                    if (touch.phase == TouchPhase.Began && !ataque)
                     {
                         // The three golpe checks are separate ifs, but each sets ataque, so the
                         // later checks fail and one tap advances the combo only one step.
@@ -342,23 +342,23 @@ public class controlador23 : MonoBehaviour
                             bspuño = true;
                         }
                     }
-                    else if (Papu.phase == TouchPhase.Ended)
+                    else if (touch.phase == TouchPhase.Ended)
                     {
                         // Vertical swipe length in pixels; compared against SwipMinY, set in the
                         // inspector.
-                        float Y = ((new Vector3(0, Papu.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude);
+                        float distanciaVertical = ((new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude);
 
-                        if (Y > SwipMinY)
+                        if (distanciaVertical > SwipMinY)
                         {
-                            float Yrt = Mathf.Sign(Papu.position.y - PosicionInicial.y);
-                            if (Yrt > 0)
+                            float direccionVertical = Mathf.Sign(touch.position.y - PosicionInicial.y);
+                            if (direccionVertical > 0)
                             {
 
 
                             }
                             // Downward swipe special: it needs 250 power, costs 250 and holds
                             // the attack.
-                            if (Yrt < 0 && !caido && !golpeado && poder >= 250)
+                            if (direccionVertical < 0 && !caido && !golpeado && poder >= 250)
                             {
                                 anim.CrossFade("Attack3");
                                 ataque = true;
@@ -372,14 +372,14 @@ public class controlador23 : MonoBehaviour
 
                         // Horizontal distance is tested independently, so a diagonal swipe can
                         // fire both the down and right specials on the same release.
-                        float X = ((new Vector3(Papu.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude);
+                        float distanciaHorizontal = ((new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude);
 
-                        if (X > SwipMinX)
+                        if (distanciaHorizontal > SwipMinX)
                         {
-                            float Xrt = Mathf.Sign(Papu.position.x - PosicionInicial.x);
+                            float direccionHorizontal = Mathf.Sign(touch.position.x - PosicionInicial.x);
                             // Right swipe: power attack costing 50, which resets the tap combo to
                             // its first hit.
-                            if (Xrt > 0 && !caido && !golpeado && poder > 50)
+                            if (direccionHorizontal > 0 && !caido && !golpeado && poder > 50)
                             {
                                 anim.CrossFade("Attack2");
 
@@ -393,7 +393,7 @@ public class controlador23 : MonoBehaviour
                                 barravida.vida3 -= 50;
 
                             }
-                            if (Xrt < 0)
+                            if (direccionHorizontal < 0)
                             {
 
 

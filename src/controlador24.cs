@@ -239,12 +239,12 @@ public class controlador24 : MonoBehaviour {
 				}
 				if (Input.touchCount > 0)
 				{
-					Touch Papu = Input.touches [0];
+					Touch touch = Input.touches [0];
 					// Without the !ataque check, a tap during an attack still resets the swipe
 					// start point, even though no combo hit follows.
-					if (Papu.phase == TouchPhase.Began)
+					if (touch.phase == TouchPhase.Began)
 					{
-						PosicionInicial = Papu.position;
+						PosicionInicial = touch.position;
 						if (golpe == 1 && !ataque && !caido && !golpeado)
 						{
                             anim.CrossFade("attack02");
@@ -270,20 +270,20 @@ public class controlador24 : MonoBehaviour {
 							bspuño = true;
 						}
 					}
-					else if (Papu.phase == TouchPhase.Ended)
+					else if (touch.phase == TouchPhase.Ended)
 					{
-						float Y = ((new Vector3 (0, Papu.position.y, 0) - new Vector3 (0, PosicionInicial.y, 0)).magnitude);
+						float distanciaVertical = ((new Vector3 (0, touch.position.y, 0) - new Vector3 (0, PosicionInicial.y, 0)).magnitude);
 
-						if (Y > SwipMinY)
+						if (distanciaVertical > SwipMinY)
 						{
-							float Yrt = Mathf.Sign (Papu.position.y - PosicionInicial.y);
-							if (Yrt > 0)
+							float direccionVertical = Mathf.Sign (touch.position.y - PosicionInicial.y);
+							if (direccionVertical > 0)
 							{
 
 
 							}
 							// The down swipe here needs 250 power, spends it and sets ataque.
-							if (Yrt < 0 && !caido && !golpeado && poder >= 250)
+							if (direccionVertical < 0 && !caido && !golpeado && poder >= 250)
 							{
                                 anim.CrossFade("attack04");
                                 ataque = true;
@@ -294,12 +294,12 @@ public class controlador24 : MonoBehaviour {
 							}
 						}
 
-						float X = ((new Vector3 (Papu.position.x, 0, 0) - new Vector3 (PosicionInicial.x, 0, 0)).magnitude);
+						float distanciaHorizontal = ((new Vector3 (touch.position.x, 0, 0) - new Vector3 (PosicionInicial.x, 0, 0)).magnitude);
 
-						if (X > SwipMinX)
+						if (distanciaHorizontal > SwipMinX)
 						{
-							float Xrt = Mathf.Sign (Papu.position.x - PosicionInicial.x);
-							if (Xrt > 0 && !caido && !golpeado && poder > 50)
+							float direccionHorizontal = Mathf.Sign (touch.position.x - PosicionInicial.x);
+							if (direccionHorizontal > 0 && !caido && !golpeado && poder > 50)
 							{
                                 anim.CrossFade("taunt");
 
@@ -316,7 +316,7 @@ public class controlador24 : MonoBehaviour {
                                 barravida.vida3 -= 50;
 
 							}
-							if (Xrt < 0)
+							if (direccionHorizontal < 0)
 							{
 
 

@@ -304,9 +304,9 @@ public class controlador32 : MonoBehaviour
                     {
                         // Only the vertical distance counts here, so a diagonal swipe can pass
                         // both the vertical and horizontal tests in the same release.
-                        float DisplayArribaAbajo = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude; //Calculo la magnitud del deslizamiento a lo largo de y
+                        float distanciaVertical = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude; //Calculo la magnitud del deslizamiento a lo largo de y
 
-                        if (DisplayArribaAbajo > SwipMinY)
+                        if (distanciaVertical > SwipMinY)
                         {
                             float direccion = Mathf.Sign(touch.position.y - PosicionInicial.y); //Pregunta la direccion del deslizamiento 
                             if (direccion < 0) //Si es hacia abajo salta
@@ -324,8 +324,8 @@ public class controlador32 : MonoBehaviour
                             }
                         }
 
-                        float DisplayIzquierdaDerecha = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude; //Calculo la magnitud del deslizamiento a lo largo de x
-                        if (DisplayIzquierdaDerecha > SwipMinX)
+                        float distanciaHorizontal = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude; //Calculo la magnitud del deslizamiento a lo largo de x
+                        if (distanciaHorizontal > SwipMinX)
                         {
                             float direccion = Mathf.Sign(touch.position.x - PosicionInicial.x); //Pregunta la direccion del deslizamiento 
                             // A right swipe spends 50 energy and sets slah, which blocks taps and

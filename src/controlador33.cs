@@ -292,9 +292,9 @@ public class controlador33 : MonoBehaviour
                     }
                     else if (touch.phase == TouchPhase.Ended) //Cuando quitan el telefono
                     {
-                        float DisplayArribaAbajo = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude; //Calculo la magnitud del deslizamiento a lo largo de y
+                        float distanciaVertical = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude; //Calculo la magnitud del deslizamiento a lo largo de y
 
-                        if (DisplayArribaAbajo > SwipMinY)
+                        if (distanciaVertical > SwipMinY)
                         {
                             float direccion = Mathf.Sign(touch.position.y - PosicionInicial.y); //Pregunta la direccion del deslizamiento 
                             if (direccion < 0) //Si es hacia abajo salta
@@ -312,8 +312,8 @@ public class controlador33 : MonoBehaviour
                             }
                         }
 
-                        float DisplayIzquierdaDerecha = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude; //Calculo la magnitud del deslizamiento a lo largo de x
-                        if (DisplayIzquierdaDerecha > SwipMinX)
+                        float distanciaHorizontal = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude; //Calculo la magnitud del deslizamiento a lo largo de x
+                        if (distanciaHorizontal > SwipMinX)
                         {
                             float direccion = Mathf.Sign(touch.position.x - PosicionInicial.x); //Pregunta la direccion del deslizamiento 
                             if (direccion > 0) //Si es hacia la derecha

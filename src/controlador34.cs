@@ -275,13 +275,13 @@ public class controlador34 : MonoBehaviour {
 					
 							if (Swip > SwipMinY) {
 						
-								float Diferencia = Mathf.Sign (tactil.position.y - PosicionInicial.y);
-								if (Diferencia > 0) {
+								float Signo = Mathf.Sign (tactil.position.y - PosicionInicial.y);
+								if (Signo > 0) {
 									//CODIGO PARA ARRIBA
 								}
 								// A downward swipe needs 250 energy, spends it and holds the
 								// attack.
-								if (Diferencia < 0 && caido == false && golpeado == false && poder>=250) {
+								if (Signo < 0 && caido == false && golpeado == false && poder>=250) {
 									//CODIGO PARA ABAJO
 									anim.CrossFade ("Take 0017");
 									ataque = true;
@@ -300,10 +300,10 @@ public class controlador34 : MonoBehaviour {
 					
 							if (SwipX > SwipMinX) {
 					
-								float Diferencia = Mathf.Sign (tactil.position.x - PosicionInicial.x);
+								float Signo = Mathf.Sign (tactil.position.x - PosicionInicial.x);
 								// A right swipe spends 50 energy and needs more than 50, so
 								// exactly 50 cannot be used.
-								if (Diferencia > 0 && caido == false && golpeado == false && poder>50) {
+								if (Signo > 0 && caido == false && golpeado == false && poder>50) {
 
 									//CODIGO PARA LA DERECHA
 									anim.CrossFade ("Take 0014");
@@ -317,7 +317,7 @@ public class controlador34 : MonoBehaviour {
 									poder-=50;
 									barravida.vida3-=50;
 								}
-								if (Diferencia < 0) {
+								if (Signo < 0) {
 									//CODIGO PARA LA IZQUIERDA
 								}
 							}

@@ -257,11 +257,11 @@ public class controlador4 : MonoBehaviour {
 
 								if (Swip > SwipMinY) {
 							
-									float Diferencia = Mathf.Sign (tactil.position.y - PosicionInicial.y);
-									if (Diferencia > 0) {
+									float Signo = Mathf.Sign (tactil.position.y - PosicionInicial.y);
+									if (Signo > 0) {
 										//CODIGO PARA ARRIBA
 									}
-									if (Diferencia < 0 && caido == false && golpeado == false && poder>=250) {
+									if (Signo < 0 && caido == false && golpeado == false && poder>=250) {
 									//CODIGO PARA ABAJO
 								
 										anim.CrossFade ("standing");
@@ -280,8 +280,8 @@ public class controlador4 : MonoBehaviour {
 							
 								if (SwipX > SwipMinX) {
 							
-									float Diferencia = Mathf.Sign (tactil.position.x - PosicionInicial.x);
-									if (Diferencia > 0 && caido == false && golpeado == false && poder>50) {
+									float Signo = Mathf.Sign (tactil.position.x - PosicionInicial.x);
+									if (Signo > 0 && caido == false && golpeado == false && poder>50) {
 
 									//CODIGO PARA LA DERECHA
 										anim.CrossFade ("attack3");
@@ -299,7 +299,7 @@ public class controlador4 : MonoBehaviour {
 										poder-=50;
 										barravida.vida3-=50;
 									}
-									if (Diferencia < 0) {
+									if (Signo < 0) {
 										//CODIGO PARA LA IZQUIERDA
 									}
 								}
